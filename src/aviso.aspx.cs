@@ -1,0 +1,53 @@
+using System;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using System.Web.UI.HtmlControls;
+
+public partial class MemberPages_aviso : CommonPage
+{
+    string dias = "";
+
+    /// <summary>
+    /// Any failure here, including a missing session value, sends the user back to default.aspx
+    /// instead of showing an error.
+    /// </summary>
+    protected void Page_Load(object sender, EventArgs e)
+    {
+        try
+        {
+            string sVirtualPath = Request.ServerVariables["SERVER_NAME"];
+            lblEmpleado.Text = Session["nombre_empleado"].ToString();
+            imgEmpleado.ImageUrl = "./MemberPages/" + Utilidades.FormatImagen(Session["empleado"].ToString(), sVirtualPath);
+            // The dcc parameter must be present and pass Datos.esTextBoxCorrecto; otherwise the
+            // page redirects.
+            if (Request.QueryString["dcc"] == null || !Datos.esTextBoxCorrecto(Request.QueryString["dcc"]))
+            {
+                Response.Redirect("default.aspx");
+            }
+            else
+            {
+                dias = Request.QueryString["dcc"];
+                // A value of exactly "1" uses the singular text 1000; every other value is passed
+                // into text 1001.
+                if (dias == "1")
+                {
+                    lblAviso.Text = Multiidioma.getTextoIdioma(1000, UICulture);
+                }
+                else
+                {
+                    lblAviso.Text = Multiidioma.getTextoIdioma(1001, dias, UICulture);
+                }
+
+            }
+
+        }
+        catch (Exception)
+        {
+            Response.Redirect("default.aspx");
+
+        }
+    }
+}
