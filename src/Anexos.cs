@@ -283,7 +283,7 @@ public class Anexos
             strSQL = strSQL + empresaNavision + "$Anexos].[Centro Trabajo] = @Centro and ";
             strSQL = strSQL + empresaNavision + "$Anexos].[Cod_ trabajador] = @Empleado and ";
             strSQL = strSQL + empresaNavision + "$Reg_ mov_ anexos].[Tema] LIKE 'Contrato%' ";
-            strSQL = strSQL + "order by [" + empresaNavision + "$Anexos].[Nº] desc";
+            strSQL = strSQL + "order by " + empresaNavision + "$Anexos].[Nº] desc";
 
             ConfigComun miConfiguraciones = new ConfigComun();
             strSQL = (miConfiguraciones.Es2009(dominius) ? strSQL : miConfiguraciones.getQuery2015(strSQL));
@@ -442,7 +442,7 @@ public class Anexos
             strSQL = strSQL + empresaNavision + "$Anexos].[Centro Trabajo] = @Centro and ";
             strSQL = strSQL + empresaNavision + "$Anexos].[Cod_ trabajador] = @Empleado and ";
             strSQL = strSQL + empresaNavision + "$Reg_ mov_ anexos].[Tema] LIKE 'Contrato%' ";
-            strSQL = strSQL + "order by [" + empresaNavision + "$Anexos].[Nº] desc";
+            strSQL = strSQL + "order by " + empresaNavision + "$Anexos].[Nº] desc";
 
             ConfigComun miConfiguraciones = new ConfigComun();
             strSQL = (miConfiguraciones.Es2009(dominius) ? strSQL : miConfiguraciones.getQuery2015(strSQL));

@@ -26,9 +26,9 @@ public class MemberPages_respuesta : CommonMemberPage
                                             !Datos.esTextBoxCorrecto(Request.QueryString["Respuesta"]))
                 Response.Redirect("../default.aspx");
 
-            this.lblEmpleado.Text = Session["nombre_empleado"].ToString();
+            this.lblEmpleado.Text = Session["nombre_trabajador"].ToString();
 
-            this.imgEmpleado.ImageUrl = Utilidades.FormatImagen(Session["empleado"].ToString(), host);
+            this.imgEmpleado.ImageUrl = Utilidades.FormatImagen(Session["trabajador"].ToString(), host);
 
             string pRespuesta = Request.QueryString["Respuesta"];
 

@@ -19,8 +19,8 @@ public partial class MemberPages_aviso : CommonPage
         try
         {
             string sVirtualPath = Request.ServerVariables["SERVER_NAME"];
-            lblEmpleado.Text = Session["nombre_empleado"].ToString();
-            imgEmpleado.ImageUrl = "./MemberPages/" + Utilidades.FormatImagen(Session["empleado"].ToString(), sVirtualPath);
+            lblEmpleado.Text = Session["nombre_trabajador"].ToString();
+            imgEmpleado.ImageUrl = "./MemberPages/" + Utilidades.FormatImagen(Session["trabajador"].ToString(), sVirtualPath);
             // The dcc parameter must be present and pass Datos.esTextBoxCorrecto; otherwise the
             // page redirects.
             if (Request.QueryString["dcc"] == null || !Datos.esTextBoxCorrecto(Request.QueryString["dcc"]))

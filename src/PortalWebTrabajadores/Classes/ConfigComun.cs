@@ -129,12 +129,11 @@ namespace PortalWebTrabajadores.Classes
 
             
             String sql = "INSERT INTO [Config General Portal](logotipo_obvanor,anexos,adjuntos,tipoAccesoFicheros,servidorFTPAnexos,servidorFTPAdjuntos,";
-            // logotipo_obvanor appears twice in the column list and once more in the values. The
-            // two storage-type columns differ only by a space.
-            sql += "ftpActivo,ftpUser,ftpPassword,smtpActivo,smtpServer,smtpPort,smtpAutentificar,smtpUser,smtpPassword,mailRemitente,netDomain,netPassword,Impersonation,nivelLog,registroDescargas,copyright,[Tipo almacenamiento form_ web],logotipoportal,smtpSSL,logotipo_obvanor,Es2015,[Tipo almacenamientoform_ web],PlantillasMail,Imagelogin,cloud,logErrores,";
+            // The two storage-type columns differ only by a space.
+            sql += "ftpActivo,ftpUser,ftpPassword,smtpActivo,smtpServer,smtpPort,smtpAutentificar,smtpUser,smtpPassword,mailRemitente,netDomain,netPassword,Impersonation,nivelLog,registroDescargas,copyright,[Tipo almacenamiento form_ web],logotipoportal,smtpSSL,Es2015,[Tipo almacenamientoform_ web],PlantillasMail,Imagelogin,cloud,logErrores,";
             sql += "DominioCliente,empresaNavision,ConectionString,netUser) ";
             sql += "values(@logotipo_obvanor,@anexos,@adjuntos,@tipoAccesoFicheros,@servidorFTPAnexos,@servidorFTPAdjuntos,";
-            sql += "@ftpActivo,@ftpUser,@ftpPassword,@smtpActivo,@smtpServer,@smtpPort,@smtpAutentificar,@smtpUser,@smtpPassword,@mailRemitente,@netDomain,@netPassword,@Impersonation,@nivelLog,@registroDescargas,@copyright,@Tipoalmacenamientoform_web,@logotipoportal,@smtpSSL,@logotipo_obvanor,@Es2015,@Tipoalmacenamientoform_web,@PlantillasMail,@Imagelogin,@cloud,@logErrores,";
+            sql += "@ftpActivo,@ftpUser,@ftpPassword,@smtpActivo,@smtpServer,@smtpPort,@smtpAutentificar,@smtpUser,@smtpPassword,@mailRemitente,@netDomain,@netPassword,@Impersonation,@nivelLog,@registroDescargas,@copyright,@Tipoalmacenamientoform_web,@logotipoportal,@smtpSSL,@Es2015,@Tipoalmacenamientoform_web,@PlantillasMail,@Imagelogin,@cloud,@logErrores,";
             sql += "@Dominius,@empresa,@conection,@netUser)";
 
 
@@ -190,7 +189,6 @@ namespace PortalWebTrabajadores.Classes
                     myCommand.Parameters.AddWithValue("@Tipoalmacenamientoform_web", GetKeyInt("Tipoalmacenamientoform_","1"));
                     myCommand.Parameters.AddWithValue("@logotipoportal", GetKey("logotipo_portal"));
                     myCommand.Parameters.AddWithValue("@smtpSSL", GetKeyBool2("smtpSSL"));
-                    myCommand.Parameters.AddWithValue("@logotipo_obvanor", GetKey("logotipo_obvanor"));
                     myCommand.Parameters.AddWithValue("@Es2015", GetKeyBool("Es2015"));
                     myCommand.Parameters.AddWithValue("@Tipoalmacenamientoform_", GetKeyInt("Tipoalmacenamientoform_", "1")); 
                     myCommand.Parameters.AddWithValue("@PlantillasMail", GetKey("PlantillasMail"));

@@ -1,0 +1,4 @@
+public partial class _default
+{
+    protected global::System.Web.UI.WebControls.Login Login1;
+}
