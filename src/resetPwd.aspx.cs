@@ -576,6 +576,20 @@ public class resetPwd : CommonPage
         return mensajeDescifrado;
     }
 
+    /// <summary>
+    /// Inverso de descifrar: desplaza cada carácter del alfabeto hacia delante.
+    /// </summary>
+    public static string cifrar(string mensaje, int desplazamiento)
+    {
+        string mensajeCifrado = "";
+        for (int i = 0; i < mensaje.Length; i++)
+        {
+            int posicionMensaje = getPosABC(mensaje[i]);
+            mensajeCifrado += posicionMensaje != -1 ? abc[(posicionMensaje + desplazamiento) % abc.Length].ToString() : mensaje[i].ToString();
+        }
+        return mensajeCifrado;
+    }
+
     static int getPosABC(char caracter)
     {
         for (int i = 0; i < abc.Length; i++)

@@ -23,11 +23,11 @@ INSERT INTO [DEMO$Códigos clasificación anexos] ([Código],[Sub clave],[Descri
 
 INSERT INTO [DEMO$Anexos] ([Nº],[Cód_ cliente],[Cod_ trabajador],[Número Patronal],[Centro Trabajo],[Código clasificación],[Sub Clave clasificación],[Publicar],[Fecha caducidad publicación],[Tipo almacenamiento],[Ruta archivo],[Nombre archivo en disco],[Extensión archivo],[Anexo]) VALUES
  (1,'EMP01','T002','','','RRHH','REC. SAL.',1,'1753-01-01 00:00:00',0,'','','PDF',X'4e4f4d494e412d454e45524f2d54303032'),
- (2,'','','','','RRHH','CIRCULAR',1,'2099-12-31 00:00:00',1,'','circular','TXT',NULL),
- (3,'EMP01','T002','','','RRHH','CIRCULAR',1,'1753-01-01 00:00:00',1,'C:\Anexos\EMP01','certificado','TXT',NULL),
+ (2,'','','','','RRHH','CIRCULAR',1,'2099-12-31 00:00:00',1,'','circular','txt',NULL),
+ (3,'EMP01','T002','','','RRHH','CIRCULAR',1,'1753-01-01 00:00:00',1,'C:\Anexos\EMP01','certificado','txt',NULL),
  (4,'EMP01','T001','','','RRHH','REC. SAL.',1,'1753-01-01 00:00:00',0,'','','PDF',X'4e4f4d494e412d454e45524f2d54303031'),
  (5,'EMP01','T002','P01','C01','NOMINA','CONTRATOS',1,'1753-01-01 00:00:00',0,'','','PDF',X'434f4e545241544f2d54303032'),
- (6,'EMP01','T002','','','RRHH','CIRCULAR',1,'1753-01-01 00:00:00',1,'C:\Anexos\EMP01','perdido','TXT',NULL),
+ (6,'EMP01','T002','','','RRHH','CIRCULAR',1,'1753-01-01 00:00:00',1,'C:\Anexos\EMP01','perdido','txt',NULL),
  (7,'EMP01','T002','','','RRHH','CIRCULAR',1,'2020-01-01 00:00:00',0,'','','PDF',X'434144554341444f');
 
 INSERT INTO [DEMO$Reg_ mov_ anexos] ([Nº entrada],[Nº anexo],[Cód_ cliente],[Cod_ Trabajador],[Tema],[Fecha],[Hora]) VALUES
