@@ -45,8 +45,16 @@ ftps() {
   chmod -R a+rX "$RUN"
   id portalftp > /dev/null 2>&1 || useradd -M -d "$RUN/ftp" -s /bin/bash portalftp
   echo portalftp:portalftp | chpasswd
-  openssl req -x509 -newkey rsa:2048 -nodes -days 30 -subj /CN=localhost \
-    -addext "subjectAltName=DNS:localhost,IP:127.0.0.1" -keyout "$RUN/ftp.key" -out "$RUN/ftp.pem" 2> /dev/null
+  # Un solo certificado por usuario, de confianza para Mono: cert-sync quita en una pasada el que tuviera
+  # el mismo nombre y añade el nuevo en la siguiente.
+  local cert=$HOME/.config/portal-trabajadores
+  if [ ! -f "$cert/ftp.pem" ]; then
+    mkdir -p "$cert"
+    openssl req -x509 -newkey rsa:2048 -nodes -days 3650 -subj /CN=localhost \
+      -addext "subjectAltName=DNS:localhost,IP:127.0.0.1" -keyout "$cert/ftp.key" -out "$cert/ftp.pem" 2> /dev/null
+  fi
+  cp "$cert/ftp.pem" "$cert/ftp.key" "$RUN/"
+  cert-sync --quiet --user "$RUN/ftp.pem" > /dev/null
   cert-sync --quiet --user "$RUN/ftp.pem" > /dev/null
   cat > "$RUN/vsftpd.conf" <<EOF
 listen=YES

@@ -55,6 +55,16 @@ public class CommonPage : System.Web.UI.Page
     }
 
 
+    /// <summary>
+    /// La cultura de interfaz como la trata ASP.NET: "en" da la cultura neutra y el nombre que se lee es
+    /// su DisplayName ("English", "Catalan"), que es lo que espera Multiidioma. Mono daría "en-US" y su código.
+    /// </summary>
+    public new string UICulture
+    {
+        get { return System.Globalization.CultureInfo.CurrentUICulture.DisplayName; }
+        set { System.Threading.Thread.CurrentThread.CurrentUICulture = new System.Globalization.CultureInfo(value); }
+    }
+
     #region •| Métodos |•
 
     /// <summary>

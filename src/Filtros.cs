@@ -25,7 +25,7 @@ public static class Filtros
     private static void cargar(DropDownList ddl, string consulta, string codigo, string dominius)
     {
         ddl.Items.Clear();
-        ddl.Items.Add(new ListItem(Multiidioma.getTextoIdioma(Multiidioma.SELECTOR_TODAS, ddl.Page.UICulture), ""));
+        ddl.Items.Add(new ListItem(Multiidioma.getTextoIdioma(Multiidioma.SELECTOR_TODAS, System.Globalization.CultureInfo.CurrentUICulture.DisplayName), ""));
         if (consulta == null)
             return;
 

@@ -39,7 +39,7 @@ public class sso : System.Web.UI.Page
         {
             try
             {
-                System.Web.Security.FormsAuthenticationTicket fta = System.Web.Security.FormsAuthentication.Decrypt(System.Web.HttpContext.Current.Server.UrlDecode(cookieAuth.Value));
+                System.Web.Security.FormsAuthenticationTicket fta = System.Web.Security.FormsAuthentication.Decrypt(cookieAuth.Value);
                 loUri.Query = loUri.Query + "&ssoauth=" + fta.Name;
                 Response.Redirect(loUri.ToString());
                 return;

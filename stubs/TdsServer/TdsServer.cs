@@ -221,7 +221,10 @@ class Sesion
             foreach (Match m in Regex.Matches(declaracion ?? "", @"@\w+"))
                 if (!declaradas.Add(m.Value))
                     throw new ErrorSql(134, "The variable name '" + m.Value + "' has already been declared. Variable names must be unique within a query batch or stored procedure.");
+            // Como en SQL Server, un SET dentro de sp_executesql acaba con la llamada.
+            bool formato = soloFormato, browse = modoBrowse;
             Ejecutar(sentencia, parametros, 0xFF);
+            soloFormato = formato; modoBrowse = browse;
             B(0x79); I32(0);
             Done(0xFE, 0, 0xE0, 0);
         }
