@@ -159,6 +159,6 @@ case "${1:-}" in
   test)
     build
     dotnet build "$RAIZ/tests/PortalWeb.Tests.csproj" -nologo -v q
-    mono "$HOME/.nuget/packages/xunit.runner.console/2.9.3/tools/net472/xunit.console.exe" "$RAIZ/tests/bin/PortalWeb.Tests.dll" -parallel none ;;
+    mono "$HOME/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe" "$RAIZ/tests/bin/PortalWeb.Tests.dll" -parallel none ;;
   *) sed -n '2,8p' "$0"; exit 2 ;;
 esac

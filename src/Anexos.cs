@@ -80,7 +80,7 @@ public class Anexos
                     strSQL = strSQL + " and " + empresaNavision + "$Reg_ mov_ anexos].[Fecha] <= @FechaFin ";
                 }
 
-                strSQL = strSQL + "order by " + empresaNavision + "$Reg_ mov_ anexos].[Fecha] desc, ";
+                strSQL = strSQL + " order by " + empresaNavision + "$Reg_ mov_ anexos].[Fecha] desc, ";
 				strSQL = strSQL + empresaNavision + "$Reg_ mov_ anexos].[Hora] desc ";
 
                 ConfigComun misConfiguraciones = new ConfigComun();

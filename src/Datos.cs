@@ -68,6 +68,14 @@ public class Datos
     {
         DataTable dtConfigGeneral = ConfigComun.getConfigGeneral(dominius);
         string anexos = dtConfigGeneral.Rows[0]["anexos"].ToString();
-        return File.Exists(anexos == "" ? HostingEnvironment.MapPath(ruta) : anexos + ruta);
+        try
+        {
+            return File.Exists(anexos == "" ? HostingEnvironment.MapPath(ruta) : anexos + ruta);
+        }
+        catch (InvalidOperationException)
+        {
+            // Sin carpeta de anexos la ruta se busca dentro del sitio; si no se puede mapear, no está.
+            return false;
+        }
     }
 }

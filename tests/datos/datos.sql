@@ -1,6 +1,7 @@
 -- Datos de ejemplo del portal (los usan las pruebas y el arranque). @RUN@, @SQLPORT@ y @FTPPORT@ los sustituye
 -- portal.sh al crear la base. Trabajadores: 12345678Z entra la primera vez con 567890 (últimos 6 dígitos del NASS);
--- 87654321X entra con clave2 y su pregunta de seguridad es "Color favorito?" (respuesta: azul).
+-- 87654321X entra con clave2 y su pregunta de seguridad es "Color favorito?" (respuesta: azul); 22222222J entra la
+-- primera vez con 111111; 33333333P entra con clave5 (pregunta "Ciudad natal?", respuesta: Lleida).
 INSERT INTO [Config General Portal] ([DominioCliente],[empresaNavision],[ConectionString],[logotipo_obvanor],[logotipoportal],[anexos],[tipoAccesoFicheros],[servidorFTPAnexos],[ftpUser],[ftpPassword],[netUser],[netDomain],[netPassword],[Impersonation],[logErrores]) VALUES
  ('localhost','[DEMO','Data Source=127.0.0.1,@SQLPORT@;Initial Catalog=portal;User ID=portal;Password=portal','logotipo.png','logoportal.png','@RUN@/anexos','','','','','portal','PORTAL','portal','','~/App_Data/errores.log'),
  ('ftps.localhost','[DEMO','Data Source=127.0.0.1,@SQLPORT@;Initial Catalog=portal;User ID=portal;Password=portal','logotipo.png','logoportal.png','','FTPS','ftp://localhost:@FTPPORT@/anexos','portalftp','portalftp','','','','','~/App_Data/errores.log'),
@@ -11,11 +12,13 @@ INSERT INTO [Actividad económica] ([Código]) VALUES ('0001');
 INSERT INTO [DEMO$Trabajador] ([Cód_ trabajador],[Nombre trabajador],[Password encriptado],[Acceso portal trabajadores],[Nº afiliación S_S_],[Imagen]) VALUES
  ('T001','Ana García López','',1,'28/1234567890',NULL),
  ('T002','Luis Pérez Soler','mYqrlgzZ+AmwndEureHeSimF9iM12P9Fp3WlmOrQmwY=',1,'08/0011223344',X'464f544f2d54303032'),
- ('T003','Marta Ruiz','',0,'08/5555555555',NULL);
+ ('T003','Marta Ruiz','',0,'08/5555555555',NULL),
+ ('T004','Pedro Gómez','',1,'28/0000111111',NULL),
+ ('T005','Sara Vidal','rkN5ueWu0gX7eh5omaqvf6GjjQMDG/EWMxRU/JnQLVY=',1,'25/0000222222',NULL);
 
-INSERT INTO [DEMO$Cliente] ([Cód_ cliente],[N_I_F_]) VALUES ('T001','12345678Z'),('T002','87654321X'),('T003','11111111H');
+INSERT INTO [DEMO$Cliente] ([Cód_ cliente],[N_I_F_]) VALUES ('T001','12345678Z'),('T002','87654321X'),('T003','11111111H'),('T004','22222222J'),('T005','33333333P');
 
-INSERT INTO [DEMO$Sesion Usuarios PT] ([usuario],[pregunta],[respuesta]) VALUES ('87654321X','MyuyB okFyBrDy[','kJEu');
+INSERT INTO [DEMO$Sesion Usuarios PT] ([usuario],[pregunta],[respuesta]) VALUES ('87654321X','MyuyB okFyBrDy[','kJEu'),('33333333P','MrEñkñ xkDku[','Uunrñk');
 
 INSERT INTO [DEMO$Códigos clasificación anexos] ([Código],[Sub clave],[Descripción],[Labor],[Obvanor]) VALUES
  ('NOMINA','','Nóminas',1,1),('NOMINA','CONTRATOS','Contratos',1,1),('NOMINA','REC. SAL.','Recibos salariales',1,1),
