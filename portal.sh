@@ -154,6 +154,7 @@ case "${1:-}" in
     build
     servicios
     trap parar EXIT
+    trap "exit 0" INT TERM
     echo "Portal: http://localhost:$PORTAL_PORT/default.aspx  (FTPS: http://ftps.localhost:$PORTAL_PORT/default.aspx)  Ctrl-C para parar"
     wait ;;
   test)
