@@ -120,6 +120,19 @@ public class PruebasTrabajos
         Assert.Equal(new[] { "3", "2" }, Anexos(n.Pagina));
     }
 
+    [Fact]
+    public void Documentos_paginados_de_10_en_10()
+    {
+        Navegador n = new Navegador(sitio);
+        n.Login("44444444A", "clave6");
+        n.Get("MemberPages/descargas.aspx");
+        Assert.Equal(10, Anexos(n.Pagina).Length);
+        Assert.Contains("<td>Circular 12</td>", n.Pagina);
+        n.Enviar("__EVENTTARGET", C + "gvDescargas", "__EVENTARGUMENT", "Page$2");
+        Assert.Equal(2, Anexos(n.Pagina).Length);
+        Assert.Contains("<td>Circular 01</td>", n.Pagina);
+    }
+
     static string[] Anexos(string pagina)
     {
         System.Collections.Generic.List<string> l = new System.Collections.Generic.List<string>();
