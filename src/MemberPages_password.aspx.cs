@@ -42,10 +42,11 @@ public class MemberPages_password : CommonMemberPage
             string empresaNavision = dtConfigGeneral.Rows[0]["empresaNavision"].ToString();
             string cadenaCon = dtConfigGeneral.Rows[0]["ConectionString"].ToString();
             Classes.ConfigComun comun = new Classes.ConfigComun();
+            bool es2009 = comun.Es2009(dominius);
             Datos oDatos = new Datos();
 
             string strConsultaSQL = "Select Trabajador.* from " + empresaNavision + "$Trabajador] Trabajador where Trabajador.[Cód_ trabajador] = @codTrabajador";
-            strConsultaSQL = comun.Es2009(dominius) ? strConsultaSQL : comun.getQuery2015(strConsultaSQL);
+            strConsultaSQL = es2009 ? strConsultaSQL : comun.getQuery2015(strConsultaSQL);
             SqlDataAdapter sqlDataAdapterTrabajador = new SqlDataAdapter(strConsultaSQL, cadenaCon);
             sqlDataAdapterTrabajador.SelectCommand.Parameters.AddWithValue("@codTrabajador", Session["trabajador"].ToString());
             DataSet dsTrabajador = new DataSet();
@@ -76,7 +77,7 @@ public class MemberPages_password : CommonMemberPage
                 sqlDataAdapterTrabajador.Update(dsTrabajador.Tables["Trabajador"]);
 
                 strConsultaSQL = "SELECT * FROM " + empresaNavision + "$Sesion Usuarios PT] WHERE [usuario]=@usuario";
-                guardarPregunta(comun.Es2009(dominius) ? strConsultaSQL : comun.getQuery2015(strConsultaSQL), cadenaCon);
+                guardarPregunta(es2009 ? strConsultaSQL : comun.getQuery2015(strConsultaSQL), cadenaCon);
 
                 Session["cambiar_password"] = "0";
                 lblMensaje.Text = Multiidioma.getTextoIdioma(Multiidioma.MSG_PASSWORD_7, UICulture);
