@@ -43,7 +43,8 @@ ftps() {
   mkdir -p "$RUN/ftp" "$RUN/vacio"
   cp -r "$RAIZ/tests/datos/anexos" "$RUN/ftp/"
   chmod -R a+rX "$RUN"
-  id portalftp > /dev/null 2>&1 || useradd -M -d "$RUN/ftp" -s /bin/bash portalftp
+  id portalftp > /dev/null 2>&1 || useradd -M -s /bin/bash portalftp
+  usermod -d "$RUN/ftp" portalftp
   echo portalftp:portalftp | chpasswd
   # Un solo certificado por usuario, de confianza para Mono: cert-sync quita en una pasada el que tuviera
   # el mismo nombre y añade el nuevo en la siguiente.
