@@ -84,7 +84,7 @@ public partial class MasterPage : System.Web.UI.MasterPage
     {
         try
         {
-            lblPoliticaTitulo.Text = Multiidioma.getTextoIdioma(1003, this.Page.UICulture);
+            lblPoliticaTitulo.Text = Multiidioma.getTextoIdioma(1003, ((CommonPage)this.Page).UICulture);
             lblPolitica.Text = getTextoLegal(((int)Classes.Enumerados.enumTipoCondicion.AvisoLegal));
             ScriptManager.RegisterStartupScript(this, typeof(Page), "", "$('#pnlPolitica').modal();", true);
         }
@@ -98,7 +98,7 @@ public partial class MasterPage : System.Web.UI.MasterPage
     {
         try
         {
-            lblPoliticaTitulo.Text = Multiidioma.getTextoIdioma(1004, this.Page.UICulture);
+            lblPoliticaTitulo.Text = Multiidioma.getTextoIdioma(1004, ((CommonPage)this.Page).UICulture);
             lblPolitica.Text = getTextoLegal(((int)Classes.Enumerados.enumTipoCondicion.Privacidad));
             ScriptManager.RegisterStartupScript(this, typeof(Page), "", "$('#pnlPolitica').modal();", true);
         }
@@ -113,7 +113,7 @@ public partial class MasterPage : System.Web.UI.MasterPage
     {
         try
         {
-            lblPoliticaTitulo.Text = Multiidioma.getTextoIdioma(1005, this.Page.UICulture);
+            lblPoliticaTitulo.Text = Multiidioma.getTextoIdioma(1005, ((CommonPage)this.Page).UICulture);
             lblPolitica.Text = getTextoLegal(((int)Classes.Enumerados.enumTipoCondicion.Cookies));
             ScriptManager.RegisterStartupScript(this, typeof(Page), "", "$('#pnlPolitica').modal();", true);
         }

@@ -56,11 +56,15 @@ public class PruebasTrabajos
         n.Get("default.aspx");
         n.Enviar("__EVENTTARGET", "ctl00$aAvisoLegal");
         Assert.Equal("Aviso legal: este portal pertenece a Empresa Demo S.L. <br />Su uso implica la aceptación de estas condiciones. ", n.Texto("lblPolitica"));
+        Assert.Equal("Aviso legal", n.Texto("lblPoliticaTitulo"));
         Assert.Contains("$('#pnlPolitica').modal();", n.Pagina);
         n.Enviar("__EVENTTARGET", "ctl00$aPrivacidad");
         Assert.StartsWith("Privacidad:", n.Texto("lblPolitica"));
         n.Enviar("__EVENTTARGET", "ctl00$aPolitica");
         Assert.StartsWith("Cookies:", n.Texto("lblPolitica"));
+        n.Get("default.aspx?lng=en");
+        n.Enviar("__EVENTTARGET", "ctl00$aAvisoLegal");
+        Assert.Equal("Legal notice", n.Texto("lblPoliticaTitulo"));
     }
 
     [Fact]
