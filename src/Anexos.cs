@@ -301,11 +301,11 @@ public class Anexos
 
                     if (drwRam["Tipo almacenamiento"].ToString() == "0")
                     {
-                        return "anexo.ashx?anexo=" + drwRam["Nº"].ToString();
+                        return "anexo.ashx?anexo=" + drwRam[GetConverted(dominius, "Nº")].ToString();
                     }
                     else if (drwRam["Nombre archivo en disco"].ToString() != "")
                     {
-                        return "anexo.ashx?anexo=" + drwRam["Nº"].ToString();
+                        return "anexo.ashx?anexo=" + drwRam[GetConverted(dominius, "Nº")].ToString();
                     }
                     else
                     {
@@ -466,10 +466,10 @@ public class Anexos
                     else if (drwRam["Nombre archivo en disco"].ToString() != "")
                     {
                         string strRuta = "";
-                        if (drwRam["Cód_ cliente"].ToString().Equals(""))
-                            strRuta = "\\NOCLASIF\\" + drwRam["Nombre archivo en disco"].ToString() + "." + drwRam["Extensión archivo"].ToString();
+                        if (drwRam[GetConverted(dominius, "Cód_ cliente")].ToString().Equals(""))
+                            strRuta = "\\NOCLASIF\\" + drwRam["Nombre archivo en disco"].ToString() + "." + drwRam[GetConverted(dominius, "Extensión archivo")].ToString();
                         else
-                            strRuta = "\\" + drwRam["Cód_ cliente"].ToString() + "\\" + drwRam["Nombre archivo en disco"].ToString() + "." + drwRam["Extensión archivo"].ToString();
+                            strRuta = "\\" + drwRam[GetConverted(dominius, "Cód_ cliente")].ToString() + "\\" + drwRam["Nombre archivo en disco"].ToString() + "." + drwRam[GetConverted(dominius, "Extensión archivo")].ToString();
 
                         //Compruebo que exista el anexo
                         if (Datos.ExistsFile(strRuta, dominius))

@@ -295,6 +295,9 @@ public class PruebasTrabajos
         Assert.Equal(new[] { "6", "3", "2", "1", "5" }, Anexos(n.Pagina));
         Assert.Equal("NOMINA-ENERO-T002", n.Get("MemberPages/anexo.ashx?anexo=1"));
         Assert.Equal("Certificado de empresa EMP01 guardado en carpeta\n", n.Get("MemberPages/anexo.ashx?anexo=3"));
+        Assert.Equal("anexo.ashx?anexo=5", global::Anexos.FormatURLContrato("T002", "EMP01", "P01", "C01", "d2015.localhost"));
+        foreach (string dominio in new[] { "localhost", "d2015.localhost" })
+            Assert.Equal("<i class='fa fa-file-text' title='Contrato temporal'></i>", global::Anexos.FormatAdjuntoContrato("T003", "EMP01", "P01", "C01", dominio));
     }
 
     [Fact]

@@ -33,7 +33,8 @@ INSERT INTO [DEMO$Anexos] ([Nº],[Cód_ cliente],[Cod_ trabajador],[Número Patr
  (4,'EMP01','T001','','','RRHH','REC. SAL.',1,'1753-01-01 00:00:00',0,'','','PDF',X'4e4f4d494e412d454e45524f2d54303031'),
  (5,'EMP01','T002','P01','C01','NOMINA','CONTRATOS',1,'1753-01-01 00:00:00',0,'','','PDF',X'434f4e545241544f2d54303032'),
  (6,'EMP01','T002','','','RRHH','CIRCULAR',1,'1753-01-01 00:00:00',1,'C:\Anexos\EMP01','perdido','txt',NULL),
- (7,'EMP01','T002','','','RRHH','CIRCULAR',1,'2020-01-01 00:00:00',0,'','','PDF',X'434144554341444f');
+ (7,'EMP01','T002','','','RRHH','CIRCULAR',1,'2020-01-01 00:00:00',0,'','','PDF',X'434144554341444f'),
+ (8,'EMP01','T003','P01','C01','NOMINA','CONTRATOS',1,'1753-01-01 00:00:00',1,'C:\Anexos\EMP01','certificado','txt',NULL);
 
 INSERT INTO [DEMO$Reg_ mov_ anexos] ([Nº entrada],[Nº anexo],[Cód_ cliente],[Cod_ Trabajador],[Tema],[Fecha],[Hora]) VALUES
  (1,1,'EMP01','T002','Nómina enero 2026','2026-01-31 00:00:00','1754-01-01 10:00:00'),
@@ -43,6 +44,7 @@ INSERT INTO [DEMO$Reg_ mov_ anexos] ([Nº entrada],[Nº anexo],[Cód_ cliente],[
  (5,5,'EMP01','T002','Contrato indefinido','2025-06-01 00:00:00','1754-01-01 12:00:00'),
  (6,6,'EMP01','T002','Certificado perdido','2026-03-02 00:00:00','1754-01-01 08:00:00'),
  (7,7,'EMP01','T002','Circular caducada','2019-01-01 00:00:00','1754-01-01 08:00:00'),
+ (8,8,'EMP01','T003','Contrato temporal','2025-06-01 00:00:00','1754-01-01 12:00:00'),
  (101,2,'T006','','Circular 01','2026-01-01 00:00:00','1754-01-01 08:00:00'),
  (102,2,'T006','','Circular 02','2026-01-02 00:00:00','1754-01-01 08:00:00'),
  (103,2,'T006','','Circular 03','2026-01-03 00:00:00','1754-01-01 08:00:00'),
