@@ -2362,7 +2362,7 @@ public static class Multiidioma {
                         case "Catalan":
                             return "Canvi de grup professional";
                         case "English":
-                            return "Change of employment regulation";
+                            return "Change of professional group";
                         default:
                             return "Cambio de grupo profesional";
                     }

@@ -40,7 +40,7 @@ public partial class MasterPage : System.Web.UI.MasterPage
                 try
                 {
                     String estiloDominio = "~/css/" + dtConfigGeneral.Rows[0]["cssfile"].ToString();
-                    if (estiloDominio != "")
+                    if (dtConfigGeneral.Rows[0]["cssfile"].ToString() != "")
                     {
                         cssfile.Attributes.Remove("href");
                         cssfile.Attributes.Add("href", estiloDominio);
@@ -57,7 +57,8 @@ public partial class MasterPage : System.Web.UI.MasterPage
                 }
                 try
                 {
-                    favicon = "~/images/" + dtConfigGeneral.Rows[0]["favicon"].ToString();
+                    if (dtConfigGeneral.Rows[0]["favicon"].ToString() != "")
+                        favicon = "~/images/" + dtConfigGeneral.Rows[0]["favicon"].ToString();
                 }
                 catch { }
 

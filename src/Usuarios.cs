@@ -49,7 +49,7 @@ public static class Usuarios
             catch (Exception ex)
             {
                 Utilidades.grabarLogErrores(ex);
-                return "";
+                return UICulture;
             }
         }
 

@@ -50,18 +50,20 @@ public static class Utilidades
 
                 // AppendText creates the file if it is missing. The directory must already exist,
                 // or this throws.
-                StreamWriter swLogFile = File.AppendText(sbLogFile.ToString());
-                swLogFile.WriteLine("~~~~~~~~~~~~~~~~ Exception ~~~~~~~~~~~~~~~~");
-                swLogFile.WriteLine("    Fecha: " + System.DateTime.Now.ToString());
-                swLogFile.WriteLine("    Data: " + excepcion.Data);
-                swLogFile.WriteLine("    Message: " + excepcion.Message);
-                swLogFile.WriteLine("    Source: " + excepcion.Source);
-                swLogFile.WriteLine("    TargetSite: " + excepcion.TargetSite);
-                swLogFile.WriteLine("    StackTrace: " + excepcion.StackTrace);
+                using (StreamWriter swLogFile = File.AppendText(sbLogFile.ToString()))
+                {
+                    swLogFile.WriteLine("~~~~~~~~~~~~~~~~ Exception ~~~~~~~~~~~~~~~~");
+                    swLogFile.WriteLine("    Fecha: " + System.DateTime.Now.ToString());
+                    swLogFile.WriteLine("    Data: " + excepcion.Data);
+                    swLogFile.WriteLine("    Message: " + excepcion.Message);
+                    swLogFile.WriteLine("    Source: " + excepcion.Source);
+                    swLogFile.WriteLine("    TargetSite: " + excepcion.TargetSite);
+                    swLogFile.WriteLine("    StackTrace: " + excepcion.StackTrace);
 
-                swLogFile.WriteLine("~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~");
-                swLogFile.WriteLine("");
-                swLogFile.Close();
+                    swLogFile.WriteLine("~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~");
+                    swLogFile.WriteLine("");
+                    swLogFile.Close();
+                }
             }
         }
         catch (Exception ex)
@@ -94,13 +96,15 @@ public static class Utilidades
 
                 sbLogFile.Append(auxPath);
 
-                StreamWriter swLogFile = File.AppendText(sbLogFile.ToString());
-                swLogFile.WriteLine("~~~~~~~~~~~~~~~~ Exception ~~~~~~~~~~~~~~~~");
-                swLogFile.WriteLine("    Fecha: " + System.DateTime.Now.ToString());
-                swLogFile.WriteLine("    Message: " + message);
-                swLogFile.WriteLine("~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~");
-                swLogFile.WriteLine("");
-                swLogFile.Close();
+                using (StreamWriter swLogFile = File.AppendText(sbLogFile.ToString()))
+                {
+                    swLogFile.WriteLine("~~~~~~~~~~~~~~~~ Exception ~~~~~~~~~~~~~~~~");
+                    swLogFile.WriteLine("    Fecha: " + System.DateTime.Now.ToString());
+                    swLogFile.WriteLine("    Message: " + message);
+                    swLogFile.WriteLine("~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~");
+                    swLogFile.WriteLine("");
+                    swLogFile.Close();
+                }
             }
         }
         catch (Exception ex)
@@ -331,16 +335,19 @@ public static class Utilidades
         catch (AuthenticationException autException)
         {
             grabarLogErrores(autException);
+            return false;
         }
 
         catch (WebException ex)
         {
             grabarLogErrores(ex);
+            return false;
         }
 
         catch (Exception ex)
         {
             grabarLogErrores(ex);
+            return false;
         }
         return true;
     }

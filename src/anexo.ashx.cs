@@ -126,7 +126,8 @@ System.Web.SessionState.IRequiresSessionState
 
                             Uri newUri = new Uri(rutaFTPAnexos.ToString() + "/" + sFichero);
                             MemoryStream ms = new MemoryStream();
-                            Utilidades.DisplayFileFromServer(newUri, userFTP.ToString(), passFTP.ToString(), ref ms);
+                            if (!Utilidades.DisplayFileFromServer(newUri, userFTP.ToString(), passFTP.ToString(), ref ms))
+                                return;
 
                             // The whole file is buffered in memory and the cast to int limits it
                             // to about 2 GB.
@@ -168,35 +169,39 @@ System.Web.SessionState.IRequiresSessionState
                             impersonationContext = RecursosRed.impersonateValidUser(netUser, netDomain, netPassword);
                         }
 
-                        // With no folder configured the relative path is mapped inside the web
-                        // application instead.
-                        if (AnexosDirectorio == null || AnexosDirectorio.Equals(""))
+                        try
                         {
-                            MyFileStream = new FileStream(context.Server.MapPath(sFichero), FileMode.Open, FileAccess.Read);
+                            // With no folder configured the relative path is mapped inside the web
+                            // application instead.
+                            if (AnexosDirectorio == null || AnexosDirectorio.Equals(""))
+                            {
+                                MyFileStream = new FileStream(context.Server.MapPath(sFichero), FileMode.Open, FileAccess.Read);
+                            }
+                            else
+                            {
+                                MyFileStream = new FileStream(fullPath, FileMode.Open, FileAccess.Read);
+                            }
+
+                            Byte[] foto = new Byte[MyFileStream.Length];
+
+                            long dataLength = MyFileStream.Read(foto, 0, (int)MyFileStream.Length);
+
+                            MyFileStream.Close();
+
+                            context.Response.ClearContent();
+                            context.Response.ClearHeaders();
+                            context.Response.ContentType = "application/octet-stream";
+                            // Spaces become underscores in the download name; this header replaces the
+                            // one set at line 132.
+                            context.Response.AddHeader("Content-Disposition", "attachment;filename=" + Path.GetFileName(sFichero.Replace(' ', '_')));
+                            context.Response.AddHeader("Content-length", dataLength.ToString());
+                            context.Response.BinaryWrite(foto);
                         }
-                        else
+                        finally
                         {
-                            MyFileStream = new FileStream(fullPath, FileMode.Open, FileAccess.Read);
+                            // Undone also when opening or reading the file throws.
+                            RecursosRed.undoImpersonation(impersonationContext);
                         }
-
-                        Byte[] foto = new Byte[MyFileStream.Length];
-
-                        long dataLength = MyFileStream.Read(foto, 0, (int)MyFileStream.Length);
-
-                        MyFileStream.Close();
-
-                        context.Response.ClearContent();
-                        context.Response.ClearHeaders();
-                        context.Response.ContentType = "application/octet-stream";
-                        // Spaces become underscores in the download name; this header replaces the
-                        // one set at line 132.
-                        context.Response.AddHeader("Content-Disposition", "attachment;filename=" + Path.GetFileName(sFichero.Replace(' ', '_')));
-                        context.Response.AddHeader("Content-length", dataLength.ToString());
-                        context.Response.BinaryWrite(foto);
-
-                        // Impersonation is undone only on success; if opening or reading the file
-                        // throws, control goes to the catch below without reverting.
-                        RecursosRed.undoImpersonation(impersonationContext);
                     }
                 }
                 objDS = null;

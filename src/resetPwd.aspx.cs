@@ -273,7 +273,7 @@ public class resetPwd : CommonPage
             dtrow = get_textoPregunta2(this.tbUserName.Text, empresaNav.Rows[0]["empresaNavision"].ToString(), host);
 
 
-            respuesta = dtrow.Rows.Count > 0 ? descifrar(dtrow.Rows[0]["respuesta"].ToString(), 10) : "Null";
+            respuesta = dtrow.Rows.Count > 0 ? descifrar(dtrow.Rows[0]["respuesta"].ToString(), 10) : "";
 
             if (this.tbRespuesta2.Text != respuesta)
             {

@@ -11,7 +11,7 @@ public class sso : System.Web.UI.Page
 {
     protected void Page_Load(object sender, EventArgs e)
     {
-        UriBuilder loUri = new UriBuilder(Request.QueryString["tmpr0"]);
+        UriBuilder loUri = new UriBuilder();
 
 
         System.Collections.IEnumerator ieCookieCollection = System.Web.HttpContext.Current.Request.Cookies.GetEnumerator();
@@ -27,20 +27,21 @@ public class sso : System.Web.UI.Page
         loUri = new UriBuilder(Request.Url.ToString().Substring(Request.Url.ToString().IndexOf("tmpr0=")).Substring("tmpr0=".Length));
 
         if (loUri.ToString().EndsWith("?"))
-            loUri.Query = loUri.Query + "tmpr=1";
+            loUri.Query = loUri.Query.TrimStart('?') + "tmpr=1";
         else
-            loUri.Query = loUri.Query + "&tmpr=1";
+            loUri.Query = loUri.Query.TrimStart('?') + "&tmpr=1";
 
 
         HttpCookie cookieAuth = System.Web.HttpContext.Current.Request.Cookies[".MentorAuth"];
 
 
-        if (sMsg.Contains(".MentorAuth"))
+        if (sMsg.Contains(".MentorAuth") && cookieAuth != null)
         {
             try
             {
                 System.Web.Security.FormsAuthenticationTicket fta = System.Web.Security.FormsAuthentication.Decrypt(cookieAuth.Value);
-                loUri.Query = loUri.Query + "&ssoauth=" + fta.Name;
+                if (!fta.Expired)
+                    loUri.Query = loUri.Query.TrimStart('?') + "&ssoauth=" + fta.Name;
                 Response.Redirect(loUri.ToString());
                 return;
             }

@@ -74,8 +74,9 @@ public class PruebasTrabajos
         n.Get("default.aspx");
         Assert.Contains("src=\"./images/logotipo.png\"", n.Pagina);
         Assert.Contains("href=\"css/estilo.css\"", n.Pagina);
-        Assert.Contains("content: 'Departamento de Recursos Humanos<br/><br/>Tel. 900 000 000", n.Pagina);
+        Assert.Contains("content: 'Departamento de Recursos Humanos, c/ O\\u0027Donnell 12\\u003cbr/\\u003e\\u003cbr/\\u003eTel. 900 000 000", n.Pagina);
         Assert.Contains("return handleSubmit();", n.Pagina);
+        Assert.Contains("href=\"css/estilo.css\"", new Navegador(sitio, "d2015.localhost").Get("default.aspx"));
     }
 
     [Fact]
@@ -167,6 +168,8 @@ public class PruebasTrabajos
         Assert.Contains("<a href='anexo.ashx?anexo=6'><i", ftps.Pagina);
         Assert.Equal("Anexo sin clasificar guardado en carpeta\n", ftps.Get("MemberPages/anexo.ashx?anexo=2"));
         Assert.Equal("Certificado de empresa EMP01 guardado en carpeta\n", ftps.Get("MemberPages/anexo.ashx?anexo=3"));
+        ftps.Get("MemberPages/anexo.ashx?anexo=6");
+        Assert.Null(ftps.Disposicion);
 
         Navegador red = new Navegador(sitio, "red.localhost");
         red.Login("87654321X", "clave2");
@@ -242,6 +245,13 @@ public class PruebasTrabajos
         n = new Navegador(sitio);
         n.Login("33333333P", "222222");
         Assert.Equal("MemberPages/password.aspx", n.UrlActual);
+
+        n.Get("resetPwd.aspx");
+        n.Enviar("tbUserName", "12345678Z", "btnSeguirCheckUser", "Seguir");
+        Assert.DoesNotContain("tbRespuesta2", n.Pagina);
+        n.Enviar("tbRespuesta1", "567890", "btnSeguirPregunta1", "Seguir");
+        n.Enviar("btnSeguirConfirmacion", "Restablecer");
+        Assert.Contains("Se ha regenerado con éxito la contraseña.", n.Pagina);
     }
 
     [Fact]
@@ -320,5 +330,6 @@ public class PruebasTrabajos
         Assert.Equal("<i class='fa fa-file-text' title='Contrato indefinido'></i>", global::Anexos.FormatAdjuntoContrato("T002", "EMP01", "P01", "C01", "localhost"));
         Assert.Equal("", global::Anexos.FormatURLContrato("T002", "EMP01", "P02", "C01", "localhost"));
         Assert.Equal("Empresa Demo S.L.", Empresas.getNombreEmpresa("EMP01", "localhost"));
+        Assert.Equal("Change of professional group", Multiidioma.getTextoIdioma(Multiidioma.CAMBIO_GRUPO_PROFESIONAL, "English"));
     }
 }

@@ -63,7 +63,7 @@ public class Sitio : IDisposable
         tds2015 = Process.Start(new ProcessStartInfo("mono", "'" + Path.Combine(Raiz, "stubs/TdsServer/bin/TdsServer.exe") + "' " + puerto + " '" + db + "'") { UseShellExecute = false, RedirectStandardOutput = true });
         using (SqlConnection c = new SqlConnection(Conexion))
         {
-            SqlCommand cmd = new SqlCommand("INSERT INTO [Config General Portal] ([DominioCliente],[empresaNavision],[ConectionString],[anexos]) VALUES (@d, '[DEMO', @c, @a)", c);
+            SqlCommand cmd = new SqlCommand("INSERT INTO [Config General Portal] ([DominioCliente],[empresaNavision],[ConectionString],[anexos],[cssfile],[favicon]) VALUES (@d, '[DEMO', @c, @a, '', '')", c);
             cmd.Parameters.AddWithValue("@d", "d2015.localhost");
             cmd.Parameters.AddWithValue("@c", Conexion.Replace(entorno["SQL_PORT"], puerto));
             cmd.Parameters.AddWithValue("@a", Path.Combine(Run, "anexos"));

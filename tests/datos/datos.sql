@@ -59,7 +59,7 @@ INSERT INTO [DEMO$Reg_ mov_ anexos] ([Nº entrada],[Nº anexo],[Cód_ cliente],[
  (112,2,'T006','','Circular 12','2026-01-12 00:00:00','1754-01-01 08:00:00');
 
 INSERT INTO [DEMO$Texto portada portal web] ([Portal Web],[Código],[Texto 1],[Texto 2],[Texto 3]) VALUES
- (3,'CONTACTO','Departamento de Recursos Humanos','Tel. 900 000 000','rrhh@empresa-demo.test');
+ (3,'CONTACTO','Departamento de Recursos Humanos, c/ O''Donnell 12','Tel. 900 000 000','rrhh@empresa-demo.test');
 
 INSERT INTO [DEMO$Condiciones legales portal web] ([Tipo],[Nº línea],[Texto],[CR]) VALUES
  (0,1,'Aviso legal: este portal pertenece a Empresa Demo S.L.',1),(0,2,'Su uso implica la aceptación de estas condiciones.',0),

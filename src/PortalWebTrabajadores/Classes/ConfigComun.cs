@@ -66,15 +66,15 @@ namespace PortalWebTrabajadores.Classes
             try
             {
                 int status;
-                // The connection is not in a using block, so an exception after Open leaves it to
-                // be collected.
-                SqlConnection myConnection = new SqlConnection(ConfigComun.getConfigGeneral(dominius).Rows[0]["ConectionString"].ToString());
-                myConnection.Open();
+                using (SqlConnection myConnection = new SqlConnection(ConfigComun.getConfigGeneral(dominius).Rows[0]["ConectionString"].ToString()))
+                {
+                    myConnection.Open();
 
-                 status = Convert.ToInt32(  new   SqlCommand("IF EXISTS(SELECT * FROM INFORMATION_SCHEMA.TABLES WHERE TABLE_NAME='Actividad económica') SELECT 1 ELSE SELECT 0", myConnection).ExecuteScalar());
+                    status = Convert.ToInt32(  new   SqlCommand("IF EXISTS(SELECT * FROM INFORMATION_SCHEMA.TABLES WHERE TABLE_NAME='Actividad económica') SELECT 1 ELSE SELECT 0", myConnection).ExecuteScalar());
 
-                
-                 myConnection.Close();
+
+                    myConnection.Close();
+                }
 
                  if (status == 1)                 
                     return true;
@@ -91,17 +91,16 @@ namespace PortalWebTrabajadores.Classes
 
         /// <summary>
         /// Maps accented vowels, ñ and º to plain ASCII letters. For example, "Cód_ trabajador"
-        /// becomes "Cod_ trabajador". The "|" inside each bracket class is literal, so pipes in the
-        /// query are also replaced by the vowel.
+        /// becomes "Cod_ trabajador".
         /// </summary>
         public String getQuery2015(String Query2009)
         {
             // These regexes are rebuilt and compiled on every call.
-            Regex _replaceAccent = new Regex("[á|à|ä|â]", RegexOptions.Compiled);
-            Regex _replaceEcho = new Regex("[é|è|ë|ê]", RegexOptions.Compiled);
-            Regex _replaceIcho = new Regex("[í|ì|ï|î]", RegexOptions.Compiled);
-            Regex _replaceOcho = new Regex("[ó|ò|ö|ô]", RegexOptions.Compiled);
-            Regex _replaceUcho = new Regex("[ú|ù|ü|û]", RegexOptions.Compiled);
+            Regex _replaceAccent = new Regex("[áàäâ]", RegexOptions.Compiled);
+            Regex _replaceEcho = new Regex("[éèëê]", RegexOptions.Compiled);
+            Regex _replaceIcho = new Regex("[íìïî]", RegexOptions.Compiled);
+            Regex _replaceOcho = new Regex("[óòöô]", RegexOptions.Compiled);
+            Regex _replaceUcho = new Regex("[úùüû]", RegexOptions.Compiled);
             Regex _replaceEnie1 = new Regex("[ñ]", RegexOptions.Compiled);
             Regex _replaceEnie2 = new Regex("[º]", RegexOptions.Compiled);
             
