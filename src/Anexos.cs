@@ -369,13 +369,13 @@ public class Anexos
 
                     if (drwRam["Tipo almacenamiento"].ToString() == "0")
                     {
-                        return Multiidioma.getTextoIdioma(1300, uiculture);
+                        return Multiidioma.getTextoIdioma(Multiidioma.DESCARGAR_ANEXO, uiculture);
                     }
 
                     //Servidor FTP
                     if (tipoAccesoFicheros != null && tipoAccesoFicheros.ToUpper().Equals("FTPS"))
                     {
-                        return Multiidioma.getTextoIdioma(1300, uiculture);
+                        return Multiidioma.getTextoIdioma(Multiidioma.DESCARGAR_ANEXO, uiculture);
                     }
 
                     //Sobre Disco
@@ -390,7 +390,7 @@ public class Anexos
                         //Compruebo que exista el anexo
                         if (Datos.ExistsFile(strRuta, dominius))
                         {
-                            return Multiidioma.getTextoIdioma(1300, uiculture);
+                            return Multiidioma.getTextoIdioma(Multiidioma.DESCARGAR_ANEXO, uiculture);
                         }
                         else
                         {
@@ -505,11 +505,11 @@ public class Anexos
             switch (tipoCalculo)
             {
                 case "0":
-                    return Multiidioma.getTextoIdioma(1400, pLanguage);
+                    return Multiidioma.getTextoIdioma(Multiidioma.NOMINA, pLanguage);
                 case "1":
-                    return Multiidioma.getTextoIdioma(1401, pLanguage);
+                    return Multiidioma.getTextoIdioma(Multiidioma.PAGA_EXTRA, pLanguage);
                 case "2":
-                    return Multiidioma.getTextoIdioma(1402, pLanguage);
+                    return Multiidioma.getTextoIdioma(Multiidioma.DIFERENCIAS, pLanguage);
                 default:
                     return "";
             }

@@ -35,23 +35,23 @@ public class MemberPages_respuesta : CommonMemberPage
             if (pRespuesta == "no")
             {
                 this.imgSecurity.Text = "<i class='fa fa-shield fa-5x'></i>";
-                this.lblRespuesta.Text = Multiidioma.getTextoIdioma(6360, UICulture);
+                this.lblRespuesta.Text = Multiidioma.getTextoIdioma(Multiidioma.MSG_RESPUESTA_1, UICulture);
             }
             else if (pRespuesta == "siqz")
             {
                 this.imgSecurity.Text = "<i class='fa fa-bar-chart-o fa-5x'></i>";
-                this.lblRespuesta.Text = Multiidioma.getTextoIdioma(6361, UICulture);
+                this.lblRespuesta.Text = Multiidioma.getTextoIdioma(Multiidioma.MSG_RESPUESTA_2, UICulture);
             }
             else if (pRespuesta == "noqz")
             {
                 imgSecurity.Text = "<i class='fa fa-bar-chart-o fa-5x'></i>";
-                lblRespuesta.Text = Multiidioma.getTextoIdioma(6362, UICulture);
+                lblRespuesta.Text = Multiidioma.getTextoIdioma(Multiidioma.MSG_RESPUESTA_3, UICulture);
 
             }
             else
             {
                 this.imgSecurity.Text = "<i class='fa fa-exclamation-triangle fa-5x'></i>";
-                this.lblRespuesta.Text = Multiidioma.getTextoIdioma(6363, UICulture);
+                this.lblRespuesta.Text = Multiidioma.getTextoIdioma(Multiidioma.MSG_RESPUESTA_4, UICulture);
                 this.lblError.Text = Session["CurrentError"].ToString();
                 this.pError.Visible = true;
             }
@@ -59,7 +59,7 @@ public class MemberPages_respuesta : CommonMemberPage
         catch (Exception ex)
         {
             this.imgSecurity.Text = "<i class='fa fa-exclamation-triangle fa-5x'></i>";
-            this.lblRespuesta.Text = Multiidioma.getTextoIdioma(9050, UICulture);
+            this.lblRespuesta.Text = Multiidioma.getTextoIdioma(Multiidioma.ERROR_RESPUESTA_1, UICulture);
             this.lblError.Text = ex.Message;
             this.pError.Visible = true;
         }

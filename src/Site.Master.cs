@@ -85,7 +85,7 @@ public partial class MasterPage : System.Web.UI.MasterPage
     {
         try
         {
-            lblPoliticaTitulo.Text = Multiidioma.getTextoIdioma(1003, ((CommonPage)this.Page).UICulture);
+            lblPoliticaTitulo.Text = Multiidioma.getTextoIdioma(Multiidioma.AVISO_LEGAL, ((CommonPage)this.Page).UICulture);
             lblPolitica.Text = getTextoLegal(((int)Classes.Enumerados.enumTipoCondicion.AvisoLegal));
             ScriptManager.RegisterStartupScript(this, typeof(Page), "", "$('#pnlPolitica').modal();", true);
         }
@@ -99,7 +99,7 @@ public partial class MasterPage : System.Web.UI.MasterPage
     {
         try
         {
-            lblPoliticaTitulo.Text = Multiidioma.getTextoIdioma(1004, ((CommonPage)this.Page).UICulture);
+            lblPoliticaTitulo.Text = Multiidioma.getTextoIdioma(Multiidioma.PRIVACIDAD_DATOS, ((CommonPage)this.Page).UICulture);
             lblPolitica.Text = getTextoLegal(((int)Classes.Enumerados.enumTipoCondicion.Privacidad));
             ScriptManager.RegisterStartupScript(this, typeof(Page), "", "$('#pnlPolitica').modal();", true);
         }
@@ -114,7 +114,7 @@ public partial class MasterPage : System.Web.UI.MasterPage
     {
         try
         {
-            lblPoliticaTitulo.Text = Multiidioma.getTextoIdioma(1005, ((CommonPage)this.Page).UICulture);
+            lblPoliticaTitulo.Text = Multiidioma.getTextoIdioma(Multiidioma.POLITICA_USO, ((CommonPage)this.Page).UICulture);
             lblPolitica.Text = getTextoLegal(((int)Classes.Enumerados.enumTipoCondicion.Cookies));
             ScriptManager.RegisterStartupScript(this, typeof(Page), "", "$('#pnlPolitica').modal();", true);
         }

@@ -89,7 +89,7 @@ public static class Usuarios
 			if (dsUsers.Tables["InicioSesion"].Rows.Count > 1)
             {
 				dr = dsUsers.Tables["InicioSesion"].Rows[1];
-				strTexto = "<i class='fa fa-clock-o fa-fw'></i> " + Multiidioma.getTextoIdioma(1002, uiculture) + DateTime.Parse(dr["Fecha login"].ToString()).ToShortDateString() + " - " + DateTime.Parse(dr["Hora login"].ToString()).ToShortTimeString();
+				strTexto = "<i class='fa fa-clock-o fa-fw'></i> " + Multiidioma.getTextoIdioma(Multiidioma.ULTIMA_CONEXION, uiculture) + DateTime.Parse(dr["Fecha login"].ToString()).ToShortDateString() + " - " + DateTime.Parse(dr["Hora login"].ToString()).ToShortTimeString();
             }
                 
 			return strTexto;

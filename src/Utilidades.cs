@@ -130,7 +130,7 @@ public static class Utilidades
 
     #region Obtener mes y tipo de cálculo
     /// <summary>
-    /// Month numbers "1".."12" map to text ids 1050..1061. The value must be exact, so "01" or " 1"
+    /// Month numbers "1".."12" map to the texts ENERO..DICIEMBRE. The value must be exact, so "01" or " 1"
     /// gives an empty string.
     /// </summary>
     public static String getNombreMes(String mes,string pLanguage)
@@ -138,29 +138,29 @@ public static class Utilidades
         switch (mes)
         {
             case "1":
-                return Multiidioma.getTextoIdioma(1050,pLanguage);
+                return Multiidioma.getTextoIdioma(Multiidioma.ENERO, pLanguage);
             case "2":
-                return Multiidioma.getTextoIdioma(1051, pLanguage);
+                return Multiidioma.getTextoIdioma(Multiidioma.FEBRERO, pLanguage);
             case "3":
-                return Multiidioma.getTextoIdioma(1052, pLanguage);
+                return Multiidioma.getTextoIdioma(Multiidioma.MARZO, pLanguage);
             case "4":
-                return Multiidioma.getTextoIdioma(1053, pLanguage);
+                return Multiidioma.getTextoIdioma(Multiidioma.ABRIL, pLanguage);
             case "5":
-                return Multiidioma.getTextoIdioma(1054, pLanguage);
+                return Multiidioma.getTextoIdioma(Multiidioma.MAYO, pLanguage);
             case "6":
-                return Multiidioma.getTextoIdioma(1055, pLanguage);
+                return Multiidioma.getTextoIdioma(Multiidioma.JUNIO, pLanguage);
             case "7":
-                return Multiidioma.getTextoIdioma(1056, pLanguage);
+                return Multiidioma.getTextoIdioma(Multiidioma.JULIO, pLanguage);
             case "8":
-                return Multiidioma.getTextoIdioma(1057, pLanguage);
+                return Multiidioma.getTextoIdioma(Multiidioma.AGOSTO, pLanguage);
             case "9":
-                return Multiidioma.getTextoIdioma(1058, pLanguage);
+                return Multiidioma.getTextoIdioma(Multiidioma.SEPTIEMBRE, pLanguage);
             case "10":
-                return Multiidioma.getTextoIdioma(1059, pLanguage);
+                return Multiidioma.getTextoIdioma(Multiidioma.OCTUBRE, pLanguage);
             case "11":
-                return Multiidioma.getTextoIdioma(1060, pLanguage);
+                return Multiidioma.getTextoIdioma(Multiidioma.NOVIEMBRE, pLanguage);
             case "12":
-                return Multiidioma.getTextoIdioma(1061, pLanguage);
+                return Multiidioma.getTextoIdioma(Multiidioma.DICIEMBRE, pLanguage);
             default:
                 return "";
         }
@@ -168,27 +168,27 @@ public static class Utilidades
     }
 
     /// <summary>
-    /// Payroll-type codes are sparse: 3, 5 and 8 have no name. Text id 1402 is skipped, so "2" maps
-    /// to 1403. Unknown codes give an empty string.
+    /// Payroll-type codes are sparse: 3, 5 and 8 have no name. The text DIFERENCIAS is skipped, so "2"
+    /// maps to FINIQUITO. Unknown codes give an empty string.
     /// </summary>
     public static String getTipoCalculo(String tipoCalculo, string pLanguage)
     {
         switch (tipoCalculo)
         {
             case "0":
-                return Multiidioma.getTextoIdioma(1400,pLanguage);
+                return Multiidioma.getTextoIdioma(Multiidioma.NOMINA, pLanguage);
             case "1":
-                return Multiidioma.getTextoIdioma(1401, pLanguage);
+                return Multiidioma.getTextoIdioma(Multiidioma.PAGA_EXTRA, pLanguage);
             case "2":
-                return Multiidioma.getTextoIdioma(1403, pLanguage);
+                return Multiidioma.getTextoIdioma(Multiidioma.FINIQUITO, pLanguage);
             case "4":
-                return Multiidioma.getTextoIdioma(1404, pLanguage);
+                return Multiidioma.getTextoIdioma(Multiidioma.PAGA_RETROACTIVA, pLanguage);
             case "6":
-                return Multiidioma.getTextoIdioma(1405, pLanguage);
+                return Multiidioma.getTextoIdioma(Multiidioma.DIFERENCIAS_NOMINA, pLanguage);
             case "7":
-                return Multiidioma.getTextoIdioma(1406, pLanguage);
+                return Multiidioma.getTextoIdioma(Multiidioma.DIFERENCIAS_PAGA_EXTRA, pLanguage);
             case "9":
-                return Multiidioma.getTextoIdioma(1407, pLanguage);
+                return Multiidioma.getTextoIdioma(Multiidioma.SALARIO_TRAMITACION, pLanguage);
             default:
                 return "";
         }

@@ -44,11 +44,11 @@ public partial class _default : CommonPage
         ScriptManager.RegisterOnSubmitStatement(this, this.GetType(), "", "return handleSubmit();");
         if (dtConfigGeneral.Rows[0]["Imagelogin"].ToString() != "")
         {
-            ScriptManager.RegisterStartupScript(this, this.GetType(), "PonerFondoNubes", "$(document).ready(function () { $('#contenedor').css('background-image', 'url(images/" + dtConfigGeneral.Rows[0]["Imagelogin"] + ")'); $('#contactar').webuiPopover({ placement: 'auto', width: 300, title: '" + Multiidioma.getTextoIdioma(9601, UICulture) + "', closeable: true, style: 'default', content: '" + System.Web.HttpUtility.JavaScriptStringEncode(textoPortada) + "' }); });", true);
+            ScriptManager.RegisterStartupScript(this, this.GetType(), "PonerFondoNubes", "$(document).ready(function () { $('#contenedor').css('background-image', 'url(images/" + dtConfigGeneral.Rows[0]["Imagelogin"] + ")'); $('#contactar').webuiPopover({ placement: 'auto', width: 300, title: '" + Multiidioma.getTextoIdioma(Multiidioma.INFORMACION, UICulture) + "', closeable: true, style: 'default', content: '" + System.Web.HttpUtility.JavaScriptStringEncode(textoPortada) + "' }); });", true);
         }
         else
         {
-            ScriptManager.RegisterStartupScript(this, this.GetType(), "PonerFondoNubes", "$(document).ready(function () { $('#contenedor').css('background-image', 'url(images/clouds.jpg)'); $('#contactar').webuiPopover({ placement: 'auto', width: 300, title: '" + Multiidioma.getTextoIdioma(9601, UICulture) + "', closeable: true, style: 'default', content: '" + System.Web.HttpUtility.JavaScriptStringEncode(textoPortada) + "' }); });", true);
+            ScriptManager.RegisterStartupScript(this, this.GetType(), "PonerFondoNubes", "$(document).ready(function () { $('#contenedor').css('background-image', 'url(images/clouds.jpg)'); $('#contactar').webuiPopover({ placement: 'auto', width: 300, title: '" + Multiidioma.getTextoIdioma(Multiidioma.INFORMACION, UICulture) + "', closeable: true, style: 'default', content: '" + System.Web.HttpUtility.JavaScriptStringEncode(textoPortada) + "' }); });", true);
         }
 
         Login1.Focus();

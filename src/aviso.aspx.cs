@@ -30,15 +30,15 @@ public partial class MemberPages_aviso : CommonPage
             else
             {
                 dias = Request.QueryString["dcc"];
-                // A value of exactly "1" uses the singular text 1000; every other value is passed
-                // into text 1001.
+                // A value of exactly "1" uses the singular text PASSWORD_1_DIA; every other value is
+                // passed into PASSWORD_N_DIAS.
                 if (dias == "1")
                 {
-                    lblAviso.Text = Multiidioma.getTextoIdioma(1000, UICulture);
+                    lblAviso.Text = Multiidioma.getTextoIdioma(Multiidioma.PASSWORD_1_DIA, UICulture);
                 }
                 else
                 {
-                    lblAviso.Text = Multiidioma.getTextoIdioma(1001, dias, UICulture);
+                    lblAviso.Text = Multiidioma.getTextoIdioma(Multiidioma.PASSWORD_N_DIAS, dias, UICulture);
                 }
 
             }

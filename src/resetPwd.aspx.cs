@@ -105,7 +105,7 @@ public class resetPwd : CommonPage
                 else
                 {
                     resultadoError = true;
-                    this.lblErrorCheckUser.Text = Multiidioma.getTextoResetPwdIdioma(9506, UICulture)[2] + this.tbUserName.Text.ToUpper();
+                    this.lblErrorCheckUser.Text = Multiidioma.getTextoResetPwdIdioma(Multiidioma.ERRORES_USUARIO, UICulture)[NO_TRABAJADOR] + this.tbUserName.Text.ToUpper();
                 }
             }
             if (resultadoError)
@@ -251,20 +251,20 @@ public class resetPwd : CommonPage
                     if (String.IsNullOrEmpty(preguntaConfirmacion))
                     {
                         correcto = true;
-                        this.lblErrorPregunta1.Text = Multiidioma.getTextoResetPwdIdioma(9502, UICulture)[1];
+                        this.lblErrorPregunta1.Text = Multiidioma.getTextoResetPwdIdioma(Multiidioma.ERRORES_NO_INFORMADO, UICulture)[NASS];
                     }
 
                     if (! correcto && ! preguntaConfirmacion.ToUpper().Equals(this.tbRespuesta1.Text.ToUpper()))
                     {
                         correcto = true;
-                        this.lblErrorPregunta1.Text = Multiidioma.getTextoResetPwdIdioma(9504, UICulture)[1];
+                        this.lblErrorPregunta1.Text = Multiidioma.getTextoResetPwdIdioma(Multiidioma.ERRORES_NO_COINCIDE, UICulture)[NASS];
                     }
                 }
             }
             else
             {
                 correcto = true;
-                this.lblErrorPregunta1.Text = Multiidioma.getTextoResetPwdIdioma(9506, UICulture)[1] + this.tbUserName.Text.ToUpper();
+                this.lblErrorPregunta1.Text = Multiidioma.getTextoResetPwdIdioma(Multiidioma.ERRORES_USUARIO, UICulture)[NO_CLIENTE] + this.tbUserName.Text.ToUpper();
             }
 
 
@@ -289,7 +289,7 @@ public class resetPwd : CommonPage
 
                 this.pnlBotonesPregunta1.Visible = false;
                 this.pnlBotonConfirmacion.Visible = true;
-                this.lblConfirmacion.Text = Multiidioma.getTextoResetPwdIdioma(9600, UICulture)[2];
+                this.lblConfirmacion.Text = Multiidioma.getTextoResetPwdIdioma(Multiidioma.MENSAJES_GENERAL, UICulture)[CONFIRMACION];
                 this.btnSeguirConfirmacion.Focus();
             }
             else
@@ -377,13 +377,13 @@ public class resetPwd : CommonPage
 
             }
             
-            this.lblMessageGeneral.Text = Multiidioma.getTextoResetPwdIdioma(9600, UICulture)[3];
+            this.lblMessageGeneral.Text = Multiidioma.getTextoResetPwdIdioma(Multiidioma.MENSAJES_GENERAL, UICulture)[RESULTADO_OK];
             this.lblMessageGeneral.Visible = true;
         }
         catch (Exception ex)
         {
             Utilidades.grabarLogErrores(ex);
-            this.lblErrorEnvio.Text = Multiidioma.getTextoResetPwdIdioma(9600, UICulture)[4];
+            this.lblErrorEnvio.Text = Multiidioma.getTextoResetPwdIdioma(Multiidioma.MENSAJES_GENERAL, UICulture)[RESULTADO_KO];
             this.lblMessageGeneral.ForeColor = System.Drawing.Color.Red;
             this.pnlBotonConfirmacion.Visible = true;
         }
@@ -397,7 +397,7 @@ public class resetPwd : CommonPage
 
         int result = FECHA_NACIMIENTO;
 
-                pPregunta = "<strong>" + Multiidioma.getTextoResetPwdIdioma(9501, UICulture)[result] + "</strong>";
+                pPregunta = "<strong>" + Multiidioma.getTextoResetPwdIdioma(Multiidioma.PREGUNTAS_NIVEL_2, UICulture)[result] + "</strong>";
         
 
         return result;
@@ -411,7 +411,7 @@ public class resetPwd : CommonPage
 
         if (!Datos.esTextBoxCorrecto(pValor))
         {
-            pMensaje = Multiidioma.getTextoResetPwdIdioma(9600, UICulture)[5];
+            pMensaje = Multiidioma.getTextoResetPwdIdioma(Multiidioma.MENSAJES_GENERAL, UICulture)[CARACTERES_INCORRECTOS];
             return false;
         }
         switch (pPregunta)
@@ -419,7 +419,7 @@ public class resetPwd : CommonPage
             case -1:
                 if (pValor.Length > 9)
                 {
-                    pMensaje = Multiidioma.getTextoResetPwdIdioma(9600, UICulture)[6];
+                    pMensaje = Multiidioma.getTextoResetPwdIdioma(Multiidioma.MENSAJES_GENERAL, UICulture)[FORMATO_INCORRECTO];
                     return false;
                 };
 
@@ -429,7 +429,7 @@ public class resetPwd : CommonPage
             case NASS:
                 if (pValor.Length != 6)
                 {
-                    pMensaje = Multiidioma.getTextoResetPwdIdioma(9600, UICulture)[6];
+                    pMensaje = Multiidioma.getTextoResetPwdIdioma(Multiidioma.MENSAJES_GENERAL, UICulture)[FORMATO_INCORRECTO];
                     return false;
                 }
                 else
@@ -437,7 +437,7 @@ public class resetPwd : CommonPage
                     int n1;
                     if (!Int32.TryParse(pValor, out n1))
                     {
-                        pMensaje = Multiidioma.getTextoResetPwdIdioma(9600, UICulture)[6];
+                        pMensaje = Multiidioma.getTextoResetPwdIdioma(Multiidioma.MENSAJES_GENERAL, UICulture)[FORMATO_INCORRECTO];
 
                     }
                     return Int32.TryParse(pValor, out n1);
