@@ -199,7 +199,7 @@ public class Anexos
 
             string oleConnectionString = strConnectionString;
             string strSQL;
-            DataRow drwRam;
+            DataRow dr;
             DataSet dbs = new DataSet();
 
             //Creo el SQL
@@ -225,15 +225,15 @@ public class Anexos
                 apAdapter.Fill(dbs, "Anexos");
                 if (dbs.Tables["Anexos"].Rows.Count > 0)
                 {
-                    drwRam = dbs.Tables["Anexos"].Rows[0];
+                    dr = dbs.Tables["Anexos"].Rows[0];
 
-                    if (drwRam["Tipo almacenamiento"].ToString() == "0")
+                    if (dr["Tipo almacenamiento"].ToString() == "0")
                     {
-                        return "anexo.ashx?anexo=" + drwRam[GetConverted(dominius, "Nº")].ToString();
+                        return "anexo.ashx?anexo=" + dr[GetConverted(dominius, "Nº")].ToString();
                     }
-                    else if (drwRam["Nombre archivo en disco"].ToString() != "")
+                    else if (dr["Nombre archivo en disco"].ToString() != "")
                     {
-                        return "anexo.ashx?anexo=" + drwRam[GetConverted(dominius, "Nº")].ToString();
+                        return "anexo.ashx?anexo=" + dr[GetConverted(dominius, "Nº")].ToString();
                     }
                     else
                     {
@@ -266,7 +266,7 @@ public class Anexos
 
             string oleConnectionString = strConnectionString;
             string strSQL;
-            DataRow drwRam;
+            DataRow dr;
             DataSet dbs = new DataSet();
 
             //Creo el SQL
@@ -297,15 +297,15 @@ public class Anexos
                 apAdapter.Fill(dbs, "Contratos");
                 if (dbs.Tables["Contratos"].Rows.Count > 0)
                 {
-                    drwRam = dbs.Tables["Contratos"].Rows[0];
+                    dr = dbs.Tables["Contratos"].Rows[0];
 
-                    if (drwRam["Tipo almacenamiento"].ToString() == "0")
+                    if (dr["Tipo almacenamiento"].ToString() == "0")
                     {
-                        return "anexo.ashx?anexo=" + drwRam[GetConverted(dominius, "Nº")].ToString();
+                        return "anexo.ashx?anexo=" + dr[GetConverted(dominius, "Nº")].ToString();
                     }
-                    else if (drwRam["Nombre archivo en disco"].ToString() != "")
+                    else if (dr["Nombre archivo en disco"].ToString() != "")
                     {
-                        return "anexo.ashx?anexo=" + drwRam[GetConverted(dominius, "Nº")].ToString();
+                        return "anexo.ashx?anexo=" + dr[GetConverted(dominius, "Nº")].ToString();
                     }
                     else
                     {
@@ -339,7 +339,7 @@ public class Anexos
 
             string oleConnectionString = strConnectionString;
             string strSQL;
-            DataRow drwRam;
+            DataRow dr;
             DataSet dbs = new DataSet();
 
             //Creo el SQL
@@ -365,9 +365,9 @@ public class Anexos
                 apAdapter.Fill(dbs, "Anexos");
                 if (dbs.Tables["Anexos"].Rows.Count > 0)
                 {
-                    drwRam = dbs.Tables["Anexos"].Rows[0];
+                    dr = dbs.Tables["Anexos"].Rows[0];
 
-                    if (drwRam["Tipo almacenamiento"].ToString() == "0")
+                    if (dr["Tipo almacenamiento"].ToString() == "0")
                     {
                         return Multiidioma.getTextoIdioma(Multiidioma.DESCARGAR_ANEXO, uiculture);
                     }
@@ -379,13 +379,13 @@ public class Anexos
                     }
 
                     //Sobre Disco
-                    if (drwRam["Nombre archivo en disco"].ToString() != "")
+                    if (dr["Nombre archivo en disco"].ToString() != "")
                     {
                         string strRuta = "";
-                        if (drwRam[GetConverted(dominius, "Cód_ cliente")].ToString().Equals(""))
-                            strRuta = "\\NOCLASIF\\" + drwRam["Nombre archivo en disco"].ToString() + "." + drwRam[GetConverted(dominius, "Extensión archivo")].ToString();
+                        if (dr[GetConverted(dominius, "Cód_ cliente")].ToString().Equals(""))
+                            strRuta = "\\NOCLASIF\\" + dr["Nombre archivo en disco"].ToString() + "." + dr[GetConverted(dominius, "Extensión archivo")].ToString();
                         else
-                            strRuta = "\\" + drwRam["Ruta archivo"].ToString().Substring(drwRam["Ruta archivo"].ToString().LastIndexOf("\\")) + "\\" + drwRam["Nombre archivo en disco"].ToString() + "." + drwRam[GetConverted(dominius, "Extensión archivo")].ToString();
+                            strRuta = "\\" + dr["Ruta archivo"].ToString().Substring(dr["Ruta archivo"].ToString().LastIndexOf("\\")) + "\\" + dr["Nombre archivo en disco"].ToString() + "." + dr[GetConverted(dominius, "Extensión archivo")].ToString();
 
                         //Compruebo que exista el anexo
                         if (Datos.ExistsFile(strRuta, dominius))
@@ -425,7 +425,7 @@ public class Anexos
 
             string oleConnectionString = strConnectionString;
             string strSQL;
-            DataRow drwRam;
+            DataRow dr;
             DataSet dbs = new DataSet();
 
             //Creo el SQL
@@ -456,25 +456,25 @@ public class Anexos
                 apAdapter.Fill(dbs, "Contratos");
                 if (dbs.Tables["Contratos"].Rows.Count > 0)
                 {
-                    drwRam = dbs.Tables["Contratos"].Rows[0];
+                    dr = dbs.Tables["Contratos"].Rows[0];
 
-                    if (drwRam["Tipo almacenamiento"].ToString() == "0")
+                    if (dr["Tipo almacenamiento"].ToString() == "0")
                     {
-                        return "<i class='fa fa-file-text' title='" + drwRam["Tema"].ToString() + "'></i>";
+                        return "<i class='fa fa-file-text' title='" + dr["Tema"].ToString() + "'></i>";
                     }
                     //Sobre Disco
-                    else if (drwRam["Nombre archivo en disco"].ToString() != "")
+                    else if (dr["Nombre archivo en disco"].ToString() != "")
                     {
                         string strRuta = "";
-                        if (drwRam[GetConverted(dominius, "Cód_ cliente")].ToString().Equals(""))
-                            strRuta = "\\NOCLASIF\\" + drwRam["Nombre archivo en disco"].ToString() + "." + drwRam[GetConverted(dominius, "Extensión archivo")].ToString();
+                        if (dr[GetConverted(dominius, "Cód_ cliente")].ToString().Equals(""))
+                            strRuta = "\\NOCLASIF\\" + dr["Nombre archivo en disco"].ToString() + "." + dr[GetConverted(dominius, "Extensión archivo")].ToString();
                         else
-                            strRuta = "\\" + drwRam[GetConverted(dominius, "Cód_ cliente")].ToString() + "\\" + drwRam["Nombre archivo en disco"].ToString() + "." + drwRam[GetConverted(dominius, "Extensión archivo")].ToString();
+                            strRuta = "\\" + dr[GetConverted(dominius, "Cód_ cliente")].ToString() + "\\" + dr["Nombre archivo en disco"].ToString() + "." + dr[GetConverted(dominius, "Extensión archivo")].ToString();
 
                         //Compruebo que exista el anexo
                         if (Datos.ExistsFile(strRuta, dominius))
                         {
-                            return "<i class='fa fa-file-text' title='" + drwRam["Tema"].ToString() + "'></i>";
+                            return "<i class='fa fa-file-text' title='" + dr["Tema"].ToString() + "'></i>";
                         }
                         else
                         {

@@ -301,9 +301,9 @@ public static class Utilidades
 
         try
         {
-            using (FtpWebResponse ftpStream = ftpRequest.GetResponse() as FtpWebResponse)
+            using (FtpWebResponse ftpResponse = ftpRequest.GetResponse() as FtpWebResponse)
             {
-                using (Stream StreamLector = ftpStream.GetResponseStream())
+                using (Stream StreamLector = ftpResponse.GetResponseStream())
                 {
                     // The loop copies the response in 2048-byte blocks until Read returns 0, which
                     // marks the end of the stream.
@@ -327,7 +327,7 @@ public static class Utilidades
                 }
 
 
-                ftpStream.Close();
+                ftpResponse.Close();
                
             }
         }

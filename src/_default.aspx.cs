@@ -303,12 +303,12 @@ public partial class _default : CommonPage
             using (SqlConnection myConnection = new SqlConnection(dtConfigGeneral.Rows[0]["ConectionString"].ToString()))
             {
                 myConnection.Open();
-                SqlCommand srcDescargas = new SqlCommand(strConsultaSQL, myConnection);
-                srcDescargas.CommandText = strConsultaSQL;
-                srcDescargas.CommandType = CommandType.Text;
-                srcDescargas.Parameters.AddWithValue("@usuario", codTraba ?? "");
+                SqlCommand sqlCmd = new SqlCommand(strConsultaSQL, myConnection);
+                sqlCmd.CommandText = strConsultaSQL;
+                sqlCmd.CommandType = CommandType.Text;
+                sqlCmd.Parameters.AddWithValue("@usuario", codTraba ?? "");
 
-                return  srcDescargas.ExecuteReader().HasRows;  
+                return  sqlCmd.ExecuteReader().HasRows;  
             
             }
 

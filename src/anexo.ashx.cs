@@ -16,24 +16,24 @@ System.Web.SessionState.IRequiresSessionState
         SqlConnection conexion;
 
         System.Data.DataSet objDS = new System.Data.DataSet();
-        string sURLFromOther = System.Web.HttpContext.Current.Request.Url.Host.ToString();
+        string dominius = System.Web.HttpContext.Current.Request.Url.Host.ToString();
 
         // Configuration is chosen per host name, so one deployment can serve several companies,
         // each with its own database, folders and credentials; only the first row is read.
-        DataTable miTabla = PortalWebTrabajadores.Classes.ConfigComun.getConfigGeneral(sURLFromOther);
-        string strConection = miTabla.Rows[0]["ConectionString"].ToString();
-        string NombreEmpresaNav = miTabla.Rows[0]["empresaNavision"].ToString();
-        string AnexosDirectorio = miTabla.Rows[0]["anexos"].ToString();
-        string AdjuntosDirectorio = miTabla.Rows[0]["adjuntos"].ToString();
+        DataTable dtConfigGeneral = PortalWebTrabajadores.Classes.ConfigComun.getConfigGeneral(dominius);
+        string strConection = dtConfigGeneral.Rows[0]["ConectionString"].ToString();
+        string NombreEmpresaNav = dtConfigGeneral.Rows[0]["empresaNavision"].ToString();
+        string AnexosDirectorio = dtConfigGeneral.Rows[0]["anexos"].ToString();
+        string AdjuntosDirectorio = dtConfigGeneral.Rows[0]["adjuntos"].ToString();
 
-        string tipoAccesoFicheros = miTabla.Rows[0]["tipoAccesoFicheros"].ToString();
-        string rutaFTPAnexos = miTabla.Rows[0]["servidorFTPAnexos"].ToString();
-        string userFTP = miTabla.Rows[0]["ftpUser"].ToString();
-        string passFTP = miTabla.Rows[0]["ftpPassword"].ToString();
-        string Impersonation = miTabla.Rows[0]["Impersonation"].ToString();
-        string netUser = miTabla.Rows[0]["netUser"].ToString();
-        string netDomain = miTabla.Rows[0]["netDomain"].ToString();
-        string netPassword = miTabla.Rows[0]["netPassword"].ToString();
+        string tipoAccesoFicheros = dtConfigGeneral.Rows[0]["tipoAccesoFicheros"].ToString();
+        string rutaFTPAnexos = dtConfigGeneral.Rows[0]["servidorFTPAnexos"].ToString();
+        string userFTP = dtConfigGeneral.Rows[0]["ftpUser"].ToString();
+        string passFTP = dtConfigGeneral.Rows[0]["ftpPassword"].ToString();
+        string Impersonation = dtConfigGeneral.Rows[0]["Impersonation"].ToString();
+        string netUser = dtConfigGeneral.Rows[0]["netUser"].ToString();
+        string netDomain = dtConfigGeneral.Rows[0]["netDomain"].ToString();
+        string netPassword = dtConfigGeneral.Rows[0]["netPassword"].ToString();
 
         try
         {
@@ -60,7 +60,7 @@ System.Web.SessionState.IRequiresSessionState
             // with an empty worker code are shared and visible to every employee.
             select = "select " + NombreEmpresaNav + "$Anexos" + "].* ";
             select = select + "from " + NombreEmpresaNav + "$Anexos" + "] ";
-            select = select + "where " + NombreEmpresaNav + "$Anexos" + "].[" + GetConverted(sURLFromOther, "Nº") + "] = @anexo and ";
+            select = select + "where " + NombreEmpresaNav + "$Anexos" + "].[" + GetConverted(dominius, "Nº") + "] = @anexo and ";
             select = select + "(" + NombreEmpresaNav + "$Anexos" + "].[Cod_ trabajador] = @trabajador or ";
             select = select + NombreEmpresaNav + "$Anexos" + "].[Cod_ trabajador] = '')";
         }
@@ -87,11 +87,11 @@ System.Web.SessionState.IRequiresSessionState
                 // An empty customer code marks an unclassified file, stored under NOCLASIF;
                 // otherwise storage type "1" keeps only the last folder of the stored path, so
                 // "C:\Docs\Cli42" becomes "\Cli42". Storage type "0" ignores this value and
-                // rebuilds the name at line 91.
-                if (objDS.Tables["Anexos"].Rows[0][GetConverted(sURLFromOther, "Cód_ cliente")].ToString() == "")
-                    sFichero = "\\NOCLASIF\\" + objDS.Tables["Anexos"].Rows[0]["Nombre archivo en disco"].ToString() + "." + objDS.Tables["Anexos"].Rows[0][GetConverted(sURLFromOther, "Extensión archivo")].ToString().ToLower();
+                // rebuilds the name below.
+                if (objDS.Tables["Anexos"].Rows[0][GetConverted(dominius, "Cód_ cliente")].ToString() == "")
+                    sFichero = "\\NOCLASIF\\" + objDS.Tables["Anexos"].Rows[0]["Nombre archivo en disco"].ToString() + "." + objDS.Tables["Anexos"].Rows[0][GetConverted(dominius, "Extensión archivo")].ToString().ToLower();
                 else if (objDS.Tables["Anexos"].Rows[0]["Tipo almacenamiento"].ToString() == "1")
-                    sFichero = "\\" + objDS.Tables["Anexos"].Rows[0]["Ruta archivo"].ToString().Substring(objDS.Tables["Anexos"].Rows[0]["Ruta archivo"].ToString().LastIndexOf("\\")) + "\\" + objDS.Tables["Anexos"].Rows[0]["Nombre archivo en disco"].ToString() + "." + objDS.Tables["Anexos"].Rows[0][GetConverted(sURLFromOther, "Extensión archivo")].ToString().ToLower();
+                    sFichero = "\\" + objDS.Tables["Anexos"].Rows[0]["Ruta archivo"].ToString().Substring(objDS.Tables["Anexos"].Rows[0]["Ruta archivo"].ToString().LastIndexOf("\\")) + "\\" + objDS.Tables["Anexos"].Rows[0]["Nombre archivo en disco"].ToString() + "." + objDS.Tables["Anexos"].Rows[0][GetConverted(dominius, "Extensión archivo")].ToString().ToLower();
                 else
                     sFichero = "";
 
@@ -99,12 +99,12 @@ System.Web.SessionState.IRequiresSessionState
                 // is named after the requested number plus the stored extension.
                 if (objDS.Tables["Anexos"].Rows[0]["Tipo almacenamiento"].ToString() == "0")
                 {
-                    sFichero = context.Request.QueryString["anexo"] + "." + objDS.Tables["Anexos"].Rows[0][GetConverted(sURLFromOther, "Extensión archivo")].ToString().ToLower();
+                    sFichero = context.Request.QueryString["anexo"] + "." + objDS.Tables["Anexos"].Rows[0][GetConverted(dominius, "Extensión archivo")].ToString().ToLower();
                     context.Response.Clear();
                     context.Response.AddHeader("Content-Disposition", "attachment; filename=" + sFichero);
                     context.Response.ClearContent();
                     // ClearHeaders drops the Content-Disposition added just above, so only the
-                    // second one at line 97 reaches the client.
+                    // second one below reaches the client.
                     context.Response.ClearHeaders();
                     context.Response.ContentType = "application/octet-stream";
                     context.Response.AddHeader("Content-Disposition", "attachment;filename=" + sFichero);
@@ -119,10 +119,10 @@ System.Web.SessionState.IRequiresSessionState
                     {
                         if (rutaFTPAnexos != null && !string.IsNullOrEmpty(rutaFTPAnexos.ToString()))
                         {
-                            if (objDS.Tables["Anexos"].Rows[0][GetConverted(sURLFromOther, "Cód_ cliente")].ToString() == "")
-                                sFichero = "NOCLASIF/" + objDS.Tables["Anexos"].Rows[0]["Nombre archivo en disco"].ToString() + "." + objDS.Tables["Anexos"].Rows[0][GetConverted(sURLFromOther, "Extensión archivo")].ToString().ToLower();
+                            if (objDS.Tables["Anexos"].Rows[0][GetConverted(dominius, "Cód_ cliente")].ToString() == "")
+                                sFichero = "NOCLASIF/" + objDS.Tables["Anexos"].Rows[0]["Nombre archivo en disco"].ToString() + "." + objDS.Tables["Anexos"].Rows[0][GetConverted(dominius, "Extensión archivo")].ToString().ToLower();
                             else
-                                sFichero = objDS.Tables["Anexos"].Rows[0]["Ruta archivo"].ToString().Substring(objDS.Tables["Anexos"].Rows[0]["Ruta archivo"].ToString().LastIndexOf("\\")) + "\\" + objDS.Tables["Anexos"].Rows[0]["Nombre archivo en disco"].ToString() + "." + objDS.Tables["Anexos"].Rows[0][GetConverted(sURLFromOther, "Extensión archivo")].ToString().ToLower();
+                                sFichero = objDS.Tables["Anexos"].Rows[0]["Ruta archivo"].ToString().Substring(objDS.Tables["Anexos"].Rows[0]["Ruta archivo"].ToString().LastIndexOf("\\")) + "\\" + objDS.Tables["Anexos"].Rows[0]["Nombre archivo en disco"].ToString() + "." + objDS.Tables["Anexos"].Rows[0][GetConverted(dominius, "Extensión archivo")].ToString().ToLower();
 
                             Uri newUri = new Uri(rutaFTPAnexos.ToString() + "/" + sFichero);
                             MemoryStream ms = new MemoryStream();
@@ -131,24 +131,24 @@ System.Web.SessionState.IRequiresSessionState
 
                             // The whole file is buffered in memory and the cast to int limits it
                             // to about 2 GB.
-                            byte[] foto = new byte[ms.Length];
+                            byte[] contenido = new byte[ms.Length];
                             ms.Position = 0;
-                            long dataLength = ms.Read(foto, 0, (int)ms.Length);
+                            long dataLength = ms.Read(contenido, 0, (int)ms.Length);
                             if (ms != null) ms.Close();
 
                             context.Response.Clear();
                             context.Response.ClearContent();
                             context.Response.ClearHeaders();
                             context.Response.ContentType = "application/octet-stream";
-                            context.Response.AddHeader("Content-Disposition", "filename=" + objDS.Tables["Anexos"].Rows[0]["Nombre archivo en disco"].ToString() + "." + objDS.Tables["Anexos"].Rows[0][GetConverted(sURLFromOther, "Extensión archivo")].ToString().ToLower());
+                            context.Response.AddHeader("Content-Disposition", "filename=" + objDS.Tables["Anexos"].Rows[0]["Nombre archivo en disco"].ToString() + "." + objDS.Tables["Anexos"].Rows[0][GetConverted(dominius, "Extensión archivo")].ToString().ToLower());
                             context.Response.AddHeader("Content-length", dataLength.ToString());
-                            context.Response.BinaryWrite(foto);
+                            context.Response.BinaryWrite(contenido);
                         }
                     }
                     else
                     {
                         context.Response.Clear();
-                        context.Response.AddHeader("Content-Disposition", "attachment; filename=" + objDS.Tables["Anexos"].Rows[0]["Nombre archivo en disco"].ToString() + "." + objDS.Tables["Anexos"].Rows[0][GetConverted(sURLFromOther, "Extensión archivo")].ToString().ToLower());
+                        context.Response.AddHeader("Content-Disposition", "attachment; filename=" + objDS.Tables["Anexos"].Rows[0]["Nombre archivo en disco"].ToString() + "." + objDS.Tables["Anexos"].Rows[0][GetConverted(dominius, "Extensión archivo")].ToString().ToLower());
 
                         // The configured folder is joined by plain concatenation, so it must not
                         // end in a backslash because sFichero already starts with one. For
@@ -182,9 +182,9 @@ System.Web.SessionState.IRequiresSessionState
                                 MyFileStream = new FileStream(fullPath, FileMode.Open, FileAccess.Read);
                             }
 
-                            Byte[] foto = new Byte[MyFileStream.Length];
+                            Byte[] contenido = new Byte[MyFileStream.Length];
 
-                            long dataLength = MyFileStream.Read(foto, 0, (int)MyFileStream.Length);
+                            long dataLength = MyFileStream.Read(contenido, 0, (int)MyFileStream.Length);
 
                             MyFileStream.Close();
 
@@ -192,10 +192,10 @@ System.Web.SessionState.IRequiresSessionState
                             context.Response.ClearHeaders();
                             context.Response.ContentType = "application/octet-stream";
                             // Spaces become underscores in the download name; this header replaces the
-                            // one set at line 132.
+                            // one set before the impersonation.
                             context.Response.AddHeader("Content-Disposition", "attachment;filename=" + Path.GetFileName(sFichero.Replace(' ', '_')));
                             context.Response.AddHeader("Content-length", dataLength.ToString());
-                            context.Response.BinaryWrite(foto);
+                            context.Response.BinaryWrite(contenido);
                         }
                         finally
                         {

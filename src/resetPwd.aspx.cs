@@ -70,8 +70,8 @@ public class resetPwd : CommonPage
         string errorMsg = "";
 
         string host = Request.ServerVariables["SERVER_NAME"];
-        DataTable empresaNav = ConfigComun.getConfigGeneral(host);
-        string ConStr = empresaNav.Rows[0]["ConectionString"].ToString();
+        DataTable dtConfigGeneral = ConfigComun.getConfigGeneral(host);
+        string ConStr = dtConfigGeneral.Rows[0]["ConectionString"].ToString();
         try
         {
             resultadoError = ! formatoCorrecto(this.tbUserName.Text, -1, out errorMsg);
@@ -81,20 +81,20 @@ public class resetPwd : CommonPage
             }
             else
             {
-                string wutfil = "Select Trabajador.[Cód_ trabajador], Cliente.* from ";
-                wutfil = wutfil + empresaNav.Rows[0]["empresaNavision"].ToString() + "$Trabajador] Trabajador, ";
-                wutfil = wutfil + empresaNav.Rows[0]["empresaNavision"].ToString() + "$Cliente] Cliente ";
+                string strConsultaSQL = "Select Trabajador.[Cód_ trabajador], Cliente.* from ";
+                strConsultaSQL = strConsultaSQL + dtConfigGeneral.Rows[0]["empresaNavision"].ToString() + "$Trabajador] Trabajador, ";
+                strConsultaSQL = strConsultaSQL + dtConfigGeneral.Rows[0]["empresaNavision"].ToString() + "$Cliente] Cliente ";
 
-                wutfil = wutfil + "where Trabajador.[Cód_ trabajador] = Cliente.[Cód_ cliente] ";
-                wutfil = wutfil + "AND Cliente.[N_I_F_] = @nif and ";
-                wutfil = wutfil + "[Acceso portal trabajadores]=1";
+                strConsultaSQL = strConsultaSQL + "where Trabajador.[Cód_ trabajador] = Cliente.[Cód_ cliente] ";
+                strConsultaSQL = strConsultaSQL + "AND Cliente.[N_I_F_] = @nif and ";
+                strConsultaSQL = strConsultaSQL + "[Acceso portal trabajadores]=1";
 
   
 
                 ConfigComun c = new ConfigComun();
-                wutfil = c.Es2009(host) ? wutfil : c.getQuery2015(wutfil);
+                strConsultaSQL = c.Es2009(host) ? strConsultaSQL : c.getQuery2015(strConsultaSQL);
 
-                Ap = new SqlDataAdapter(wutfil, ConStr);
+                Ap = new SqlDataAdapter(strConsultaSQL, ConStr);
                 Ap.SelectCommand.Parameters.AddWithValue("@nif", this.tbUserName.Text.ToUpper());
                 Ap.Fill(DS, "Trabajador");
 
@@ -133,9 +133,9 @@ public class resetPwd : CommonPage
 
                 this.lblErrorPregunta1.Text = "";
 
-              string empresaNavision = empresaNav.Rows[0]["empresaNavision"].ToString();
+              string empresaNavision = dtConfigGeneral.Rows[0]["empresaNavision"].ToString();
 
-              DataTable dtrow = get_textoPregunta2(this.tbUserName.Text,empresaNav.Rows[0]["empresaNavision"].ToString(),host);
+              DataTable dtrow = get_textoPregunta2(this.tbUserName.Text,dtConfigGeneral.Rows[0]["empresaNavision"].ToString(),host);
 
               if(dtrow.Rows.Count > 0)
               {
@@ -200,30 +200,30 @@ public class resetPwd : CommonPage
     protected void checkPregunta1(object sender, EventArgs e)
     {
         SqlDataAdapter Ap;
-        string Reader;
+        string strConsultaSQL;
         DataSet DS = new DataSet();
         DataRow row;
         Datos D = new Datos();
-        bool correcto = false;
+        bool resultadoError = false;
 
         string host = Request.ServerVariables["SERVER_NAME"];
-        DataTable empresaNav = ConfigComun.getConfigGeneral(host);
-        string ConStr = empresaNav.Rows[0]["ConectionString"].ToString();
+        DataTable dtConfigGeneral = ConfigComun.getConfigGeneral(host);
+        string ConStr = dtConfigGeneral.Rows[0]["ConectionString"].ToString();
 
         try
         {
-            Reader = "Select Trabajador.[Cód_ trabajador], Cliente.* from ";
-            Reader = Reader + empresaNav.Rows[0]["empresaNavision"].ToString() + "$Trabajador] Trabajador, ";
-            Reader = Reader + empresaNav.Rows[0]["empresaNavision"].ToString() + "$Cliente] Cliente ";
+            strConsultaSQL = "Select Trabajador.[Cód_ trabajador], Cliente.* from ";
+            strConsultaSQL = strConsultaSQL + dtConfigGeneral.Rows[0]["empresaNavision"].ToString() + "$Trabajador] Trabajador, ";
+            strConsultaSQL = strConsultaSQL + dtConfigGeneral.Rows[0]["empresaNavision"].ToString() + "$Cliente] Cliente ";
 
-            Reader = Reader + "where Trabajador.[Cód_ trabajador] = Cliente.[Cód_ cliente] ";
-            Reader = Reader + "AND Cliente.[N_I_F_] = @nif and ";
-            Reader = Reader + "[Acceso portal trabajadores]=1";
+            strConsultaSQL = strConsultaSQL + "where Trabajador.[Cód_ trabajador] = Cliente.[Cód_ cliente] ";
+            strConsultaSQL = strConsultaSQL + "AND Cliente.[N_I_F_] = @nif and ";
+            strConsultaSQL = strConsultaSQL + "[Acceso portal trabajadores]=1";
 
             ConfigComun c = new ConfigComun();
-            Reader = c.Es2009(host) ? Reader : c.getQuery2015(Reader);
+            strConsultaSQL = c.Es2009(host) ? strConsultaSQL : c.getQuery2015(strConsultaSQL);
 
-            Ap = new SqlDataAdapter(Reader, ConStr);
+            Ap = new SqlDataAdapter(strConsultaSQL, ConStr);
             Ap.SelectCommand.Parameters.AddWithValue("@nif", this.tbUserName.Text.ToUpper());
             Ap.Fill(DS, "Trabajador");
 
@@ -239,50 +239,50 @@ public class resetPwd : CommonPage
                 // CHEQUEAR LA PREGUNTA 1
                 string errorMsgP1 = "";
 
-                correcto = ! formatoCorrecto(this.tbRespuesta1.Text, 1, out errorMsgP1);
-                if (correcto)
+                resultadoError = ! formatoCorrecto(this.tbRespuesta1.Text, 1, out errorMsgP1);
+                if (resultadoError)
                 {
                     this.lblErrorPregunta1.Text = errorMsgP1;
                 }
 
-                if (!correcto)
+                if (!resultadoError)
                 {
                      preguntaConfirmacion = Datos.getUltimos6DigitosNASSEmpleado(row[GetConverted(host, "Cód_ trabajador")].ToString(), host);
                     if (String.IsNullOrEmpty(preguntaConfirmacion))
                     {
-                        correcto = true;
+                        resultadoError = true;
                         this.lblErrorPregunta1.Text = Multiidioma.getTextoResetPwdIdioma(Multiidioma.ERRORES_NO_INFORMADO, UICulture)[NASS];
                     }
 
-                    if (! correcto && ! preguntaConfirmacion.ToUpper().Equals(this.tbRespuesta1.Text.ToUpper()))
+                    if (! resultadoError && ! preguntaConfirmacion.ToUpper().Equals(this.tbRespuesta1.Text.ToUpper()))
                     {
-                        correcto = true;
+                        resultadoError = true;
                         this.lblErrorPregunta1.Text = Multiidioma.getTextoResetPwdIdioma(Multiidioma.ERRORES_NO_COINCIDE, UICulture)[NASS];
                     }
                 }
             }
             else
             {
-                correcto = true;
+                resultadoError = true;
                 this.lblErrorPregunta1.Text = Multiidioma.getTextoResetPwdIdioma(Multiidioma.ERRORES_USUARIO, UICulture)[NO_CLIENTE] + this.tbUserName.Text.ToUpper();
             }
 
 
-            string empresaNavision = empresaNav.Rows[0]["empresaNavision"].ToString();
+            string empresaNavision = dtConfigGeneral.Rows[0]["empresaNavision"].ToString();
 
-            dtrow = get_textoPregunta2(this.tbUserName.Text, empresaNav.Rows[0]["empresaNavision"].ToString(), host);
+            dtrow = get_textoPregunta2(this.tbUserName.Text, dtConfigGeneral.Rows[0]["empresaNavision"].ToString(), host);
 
 
             respuesta = dtrow.Rows.Count > 0 ? descifrar(dtrow.Rows[0]["respuesta"].ToString(), 10) : "";
 
             if (this.tbRespuesta2.Text != respuesta)
             {
-                correcto = true;
+                resultadoError = true;
                 this.lblErrorPregunta1.Text = "Respuesta incorrecta a la pregunta";
             }
 
             // Si todo es correcto pasar a la pantalla de confirmación
-            if (correcto == false)
+            if (resultadoError == false)
             {
                 this.lblErrorPregunta1.Text = "";
                 this.tbRespuesta1.ReadOnly = true;
@@ -339,13 +339,13 @@ public class resetPwd : CommonPage
     protected void regenerarPassword(object sender, EventArgs e)
     {
         SqlDataAdapter Ap;
-        string Reader;
+        string strConsultaSQL;
         DataSet DS = new DataSet();
         DataRow row;
 
         string host = Request.ServerVariables["SERVER_NAME"];
-        DataTable empresaNav = ConfigComun.getConfigGeneral(host);
-        string ConStr = empresaNav.Rows[0]["ConectionString"].ToString();
+        DataTable dtConfigGeneral = ConfigComun.getConfigGeneral(host);
+        string ConStr = dtConfigGeneral.Rows[0]["ConectionString"].ToString();
         try
         {
             this.pnlBotonConfirmacion.Visible = false;
@@ -353,18 +353,18 @@ public class resetPwd : CommonPage
 
             this.lblMessageGeneral.ForeColor = System.Drawing.Color.Black;
 
-            Reader = "Select Trabajador.[Cód_ trabajador], Cliente.* from ";
-            Reader = Reader + empresaNav.Rows[0]["empresaNavision"].ToString() + "$Trabajador] Trabajador, ";
-            Reader = Reader + empresaNav.Rows[0]["empresaNavision"].ToString() + "$Cliente] Cliente ";
+            strConsultaSQL = "Select Trabajador.[Cód_ trabajador], Cliente.* from ";
+            strConsultaSQL = strConsultaSQL + dtConfigGeneral.Rows[0]["empresaNavision"].ToString() + "$Trabajador] Trabajador, ";
+            strConsultaSQL = strConsultaSQL + dtConfigGeneral.Rows[0]["empresaNavision"].ToString() + "$Cliente] Cliente ";
 
-            Reader = Reader + "where Trabajador.[Cód_ trabajador] = Cliente.[Cód_ cliente] ";
-            Reader = Reader + "AND Cliente.[N_I_F_] = @nif and ";
-            Reader = Reader + "[Acceso portal trabajadores]=1";
+            strConsultaSQL = strConsultaSQL + "where Trabajador.[Cód_ trabajador] = Cliente.[Cód_ cliente] ";
+            strConsultaSQL = strConsultaSQL + "AND Cliente.[N_I_F_] = @nif and ";
+            strConsultaSQL = strConsultaSQL + "[Acceso portal trabajadores]=1";
 
             ConfigComun c = new ConfigComun();
-            Reader = c.Es2009(host) ? Reader : c.getQuery2015(Reader);
+            strConsultaSQL = c.Es2009(host) ? strConsultaSQL : c.getQuery2015(strConsultaSQL);
 
-            Ap = new SqlDataAdapter(Reader, ConStr);
+            Ap = new SqlDataAdapter(strConsultaSQL, ConStr);
             Ap.SelectCommand.Parameters.AddWithValue("@nif", this.tbUserName.Text.ToUpper());
             Ap.Fill(DS, "Trabajador");
 
@@ -455,20 +455,20 @@ public class resetPwd : CommonPage
         
         DataSet DSSesiones = new DataSet();
 
-        DataTable empresaNav = ConfigComun.getConfigGeneral(dominius);
-        string ConStr = empresaNav.Rows[0]["ConectionString"].ToString();
+        DataTable dtConfigGeneral = ConfigComun.getConfigGeneral(dominius);
+        string ConStr = dtConfigGeneral.Rows[0]["ConectionString"].ToString();
         try
         {
            
-            string Reader = "SELECT * FROM "+empresa+"$Sesion Usuarios PT] WHERE "+empresa+"$Sesion Usuarios PT].[usuario]=@usuario";
+            string strConsultaSQL = "SELECT * FROM "+empresa+"$Sesion Usuarios PT] WHERE "+empresa+"$Sesion Usuarios PT].[usuario]=@usuario";
 
             ConfigComun c = new ConfigComun();
-            Reader = c.Es2009(dominius) ? Reader : c.getQuery2015(Reader);
+            strConsultaSQL = c.Es2009(dominius) ? strConsultaSQL : c.getQuery2015(strConsultaSQL);
 
-            SqlDataAdapter chivato = new SqlDataAdapter(new SqlCommand(Reader, new SqlConnection(ConStr)));
-            chivato.SelectCommand.Parameters.AddWithValue("@usuario", codTraba);
+            SqlDataAdapter sqlAdp = new SqlDataAdapter(new SqlCommand(strConsultaSQL, new SqlConnection(ConStr)));
+            sqlAdp.SelectCommand.Parameters.AddWithValue("@usuario", codTraba);
 
-            chivato.Fill(DSSesiones, "Sesiones");
+            sqlAdp.Fill(DSSesiones, "Sesiones");
 
             return DSSesiones.Tables["Sesiones"];
 
@@ -486,28 +486,28 @@ public class resetPwd : CommonPage
     private void actualizarTrabajador(string pCodTrabajador)
     {
         SqlDataAdapter Ap;
-        string Reader;
+        string strConsultaSQL;
         DataSet DS = new DataSet();
         DataSet DSSesiones = new DataSet();
         Datos D = new Datos();
 
         string host = Request.ServerVariables["SERVER_NAME"];
-        DataTable empresaNav = ConfigComun.getConfigGeneral(host);
-        string ConStr = empresaNav.Rows[0]["ConectionString"].ToString();
+        DataTable dtConfigGeneral = ConfigComun.getConfigGeneral(host);
+        string ConStr = dtConfigGeneral.Rows[0]["ConectionString"].ToString();
         try
         {
 
-            Reader = "Select Trabajador.* from ";
-            Reader = Reader + empresaNav.Rows[0]["empresaNavision"].ToString() + "$Trabajador] Trabajador ";
+            strConsultaSQL = "Select Trabajador.* from ";
+            strConsultaSQL = strConsultaSQL + dtConfigGeneral.Rows[0]["empresaNavision"].ToString() + "$Trabajador] Trabajador ";
 
-            Reader = Reader + "where ";
-            Reader = Reader + "Trabajador.[Cód_ trabajador] = @codTrabajador and ";
-            Reader = Reader + "[Acceso portal trabajadores]=1";
+            strConsultaSQL = strConsultaSQL + "where ";
+            strConsultaSQL = strConsultaSQL + "Trabajador.[Cód_ trabajador] = @codTrabajador and ";
+            strConsultaSQL = strConsultaSQL + "[Acceso portal trabajadores]=1";
 
             ConfigComun c = new ConfigComun();
-            Reader = c.Es2009(host) ? Reader : c.getQuery2015(Reader);
+            strConsultaSQL = c.Es2009(host) ? strConsultaSQL : c.getQuery2015(strConsultaSQL);
 
-            Ap = new SqlDataAdapter(Reader, ConStr);
+            Ap = new SqlDataAdapter(strConsultaSQL, ConStr);
             Ap.SelectCommand.Parameters.AddWithValue("@codTrabajador", pCodTrabajador.ToUpper());
             Ap.Fill(DS, "Trabajador");
 

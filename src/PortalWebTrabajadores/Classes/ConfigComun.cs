@@ -96,22 +96,22 @@ namespace PortalWebTrabajadores.Classes
         public String getQuery2015(String Query2009)
         {
             // These regexes are rebuilt and compiled on every call.
-            Regex _replaceAccent = new Regex("[áàäâ]", RegexOptions.Compiled);
-            Regex _replaceEcho = new Regex("[éèëê]", RegexOptions.Compiled);
-            Regex _replaceIcho = new Regex("[íìïî]", RegexOptions.Compiled);
-            Regex _replaceOcho = new Regex("[óòöô]", RegexOptions.Compiled);
-            Regex _replaceUcho = new Regex("[úùüû]", RegexOptions.Compiled);
-            Regex _replaceEnie1 = new Regex("[ñ]", RegexOptions.Compiled);
-            Regex _replaceEnie2 = new Regex("[º]", RegexOptions.Compiled);
+            Regex _replaceA = new Regex("[áàäâ]", RegexOptions.Compiled);
+            Regex _replaceE = new Regex("[éèëê]", RegexOptions.Compiled);
+            Regex _replaceI = new Regex("[íìïî]", RegexOptions.Compiled);
+            Regex _replaceO = new Regex("[óòöô]", RegexOptions.Compiled);
+            Regex _replaceU = new Regex("[úùüû]", RegexOptions.Compiled);
+            Regex _replaceEnie = new Regex("[ñ]", RegexOptions.Compiled);
+            Regex _replaceOrdinal = new Regex("[º]", RegexOptions.Compiled);
             
 
-            Query2009 = _replaceAccent.Replace(Query2009, new String('a',1));
-            Query2009 = _replaceEcho.Replace(Query2009, new String('e', 1));
-            Query2009 = _replaceIcho.Replace(Query2009, new String('i', 1));
-            Query2009= _replaceOcho.Replace(Query2009, new String('o', 1));
-            Query2009 = _replaceUcho.Replace(Query2009, new String('u', 1));
-            Query2009 = _replaceEnie1.Replace(Query2009, new String('n', 1));
-            Query2009=_replaceEnie2.Replace(Query2009, new String('o', 1));
+            Query2009 = _replaceA.Replace(Query2009, new String('a',1));
+            Query2009 = _replaceE.Replace(Query2009, new String('e', 1));
+            Query2009 = _replaceI.Replace(Query2009, new String('i', 1));
+            Query2009= _replaceO.Replace(Query2009, new String('o', 1));
+            Query2009 = _replaceU.Replace(Query2009, new String('u', 1));
+            Query2009 = _replaceEnie.Replace(Query2009, new String('n', 1));
+            Query2009=_replaceOrdinal.Replace(Query2009, new String('o', 1));
             return Query2009;
 
         }
