@@ -197,7 +197,6 @@ public class Anexos
             string strConnectionString = tabla.Rows[0]["ConectionString"].ToString();
             string empresaNavision = tabla.Rows[0]["empresaNavision"].ToString();
 
-            string oleConnectionString = strConnectionString;
             string strSQL;
             DataRow dr;
             DataSet dbs = new DataSet();
@@ -220,7 +219,7 @@ public class Anexos
 
             try
             {
-                SqlDataAdapter apAdapter = new SqlDataAdapter(strSQL, oleConnectionString);
+                SqlDataAdapter apAdapter = new SqlDataAdapter(strSQL, strConnectionString);
                 apAdapter.SelectCommand.Parameters.AddWithValue("@NumEntrada", numEntrada ?? "");
                 apAdapter.Fill(dbs, "Anexos");
                 if (dbs.Tables["Anexos"].Rows.Count > 0)
@@ -264,7 +263,6 @@ public class Anexos
             string strConnectionString = tabla.Rows[0]["ConectionString"].ToString();
             string empresaNavision = tabla.Rows[0]["empresaNavision"].ToString();
 
-            string oleConnectionString = strConnectionString;
             string strSQL;
             DataRow dr;
             DataSet dbs = new DataSet();
@@ -289,7 +287,7 @@ public class Anexos
             strSQL = (miConfiguraciones.Es2009(dominius) ? strSQL : miConfiguraciones.getQuery2015(strSQL));
             try
             {
-                SqlDataAdapter apAdapter = new SqlDataAdapter(strSQL, oleConnectionString);
+                SqlDataAdapter apAdapter = new SqlDataAdapter(strSQL, strConnectionString);
                 apAdapter.SelectCommand.Parameters.AddWithValue("@Empresa", empresa ?? "");
                 apAdapter.SelectCommand.Parameters.AddWithValue("@Patronal", patronal ?? "");
                 apAdapter.SelectCommand.Parameters.AddWithValue("@Centro", centro ?? "");
@@ -337,7 +335,6 @@ public class Anexos
             string empresaNavision = tabla.Rows[0]["empresaNavision"].ToString();
             string strConnectionString = tabla.Rows[0]["ConectionString"].ToString();
 
-            string oleConnectionString = strConnectionString;
             string strSQL;
             DataRow dr;
             DataSet dbs = new DataSet();
@@ -360,7 +357,7 @@ public class Anexos
             strSQL = (miConfiguraciones.Es2009(dominius) ? strSQL : miConfiguraciones.getQuery2015(strSQL));
             try
             {
-                SqlDataAdapter apAdapter = new SqlDataAdapter(strSQL, oleConnectionString);
+                SqlDataAdapter apAdapter = new SqlDataAdapter(strSQL, strConnectionString);
                 apAdapter.SelectCommand.Parameters.AddWithValue("@NumEntrada", numEntrada ?? "");
                 apAdapter.Fill(dbs, "Anexos");
                 if (dbs.Tables["Anexos"].Rows.Count > 0)
@@ -423,7 +420,6 @@ public class Anexos
             string strConnectionString = tabla.Rows[0]["ConectionString"].ToString();
             string empresaNavision = tabla.Rows[0]["empresaNavision"].ToString();
 
-            string oleConnectionString = strConnectionString;
             string strSQL;
             DataRow dr;
             DataSet dbs = new DataSet();
@@ -448,7 +444,7 @@ public class Anexos
             strSQL = (miConfiguraciones.Es2009(dominius) ? strSQL : miConfiguraciones.getQuery2015(strSQL));
             try
             {
-                SqlDataAdapter apAdapter = new SqlDataAdapter(strSQL, oleConnectionString);
+                SqlDataAdapter apAdapter = new SqlDataAdapter(strSQL, strConnectionString);
                 apAdapter.SelectCommand.Parameters.AddWithValue("@Empresa", empresa ?? "");
                 apAdapter.SelectCommand.Parameters.AddWithValue("@Patronal", patronal ?? "");
                 apAdapter.SelectCommand.Parameters.AddWithValue("@Centro", centro ?? "");

@@ -30,7 +30,6 @@ public class Empresas
 
         SqlDataAdapter sqlDataAdapterEmpresa;
         string strConsultaSQL;
-        string cadenaConexion = cadenaCon;
         DataSet dsEmpresa = new DataSet();
 
         strConsultaSQL = "Select [Denominacion empresa] ";
@@ -41,7 +40,7 @@ public class Empresas
 
         try
         {
-            sqlDataAdapterEmpresa = new SqlDataAdapter(strConsultaSQL, cadenaConexion);
+            sqlDataAdapterEmpresa = new SqlDataAdapter(strConsultaSQL, cadenaCon);
             sqlDataAdapterEmpresa.SelectCommand.Parameters.AddWithValue("@empresa", empresa ?? "");
 
             sqlDataAdapterEmpresa.Fill(dsEmpresa, "NombreEmpresa");

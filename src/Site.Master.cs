@@ -133,7 +133,6 @@ public partial class MasterPage : System.Web.UI.MasterPage
         string cadenaCon = dtConfigGeneral.Rows[0]["ConectionString"].ToString();
         string empresaNavision = dtConfigGeneral.Rows[0]["empresaNavision"].ToString();
 
-        cadenaCon = dtConfigGeneral.Rows[0]["ConectionString"].ToString();
         string strConsultaSQL;
 
         DataSet dsTextoLegal = new DataSet();

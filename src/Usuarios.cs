@@ -22,7 +22,6 @@ public static class Usuarios
 
         SqlDataAdapter	sqlDataAdapterUsuario;
 		string				strConsultaSQL;
-		string				cadenaConexion = cadenaCon;
 		DataSet				dsUsers = new DataSet();
 
 		strConsultaSQL  = "Select * from " + empresaNavision + "$Configuración usuario web] ";
@@ -32,7 +31,7 @@ public static class Usuarios
 
         try
         {
-            sqlDataAdapterUsuario = new SqlDataAdapter(strConsultaSQL, cadenaConexion);
+            sqlDataAdapterUsuario = new SqlDataAdapter(strConsultaSQL, cadenaCon);
             sqlDataAdapterUsuario.SelectCommand.Parameters.AddWithValue("@usuario", usuario ?? "");
 			
 			sqlDataAdapterUsuario.Fill(dsUsers, "Usuario");
@@ -128,13 +127,13 @@ public static class Usuarios
                 }
                 else
                 {
-                    return Int16.Parse("7");
+                    return 7;
                 }
             }
             catch (Exception ex)
             {
                 Utilidades.grabarLogErrores(ex);
-                return Int16.Parse("7");
+                return 7;
             }
         }
 

@@ -33,10 +33,7 @@ public static class Utilidades
             DataTable dt;
             // Throws IndexOutOfRange on Rows[0] when no config row matches the host; the catch
             // below rethrows it.
-            dt = ConfigComun.getConfigGeneral(HttpContext.Current.Request.Url.Host.ToString());
-
-            string connectionString;
-            connectionString = dt.Rows[0]["ConectionString"].ToString();
+            dt = ConfigComun.getConfigGeneral(HttpContext.Current.Request.Url.Host);
 
             if (dt.Rows[0]["logErrores"] != null && dt.Rows[0]["logErrores"].ToString ()!="")
             {
@@ -82,10 +79,7 @@ public static class Utilidades
         try
         {
             DataTable dt;
-            dt = ConfigComun.getConfigGeneral(HttpContext.Current.Request.Url.Host.ToString());
-
-            string connectionString;
-            connectionString = dt.Rows[0]["ConectionString"].ToString();
+            dt = ConfigComun.getConfigGeneral(HttpContext.Current.Request.Url.Host);
 
             if (dt.Rows[0]["logErrores"] != null && dt.Rows[0]["logErrores"].ToString () !="")
             {
@@ -260,7 +254,7 @@ public static class Utilidades
     public static bool DisplayFileFromServer(Uri serverUri, String user, String password, ref System.IO.MemoryStream mStream)
     {
         // Prefix test on the lowercased scheme, so only "ftp" URIs go on.
-        if (!serverUri.Scheme.ToString().ToLower().StartsWith(Uri.UriSchemeFtp.ToString().ToLower()))
+        if (!serverUri.Scheme.ToLower().StartsWith(Uri.UriSchemeFtp.ToLower()))
             return false;
 
         // Create an FtpWebRequest object with the specified URI. The  
@@ -275,7 +269,7 @@ public static class Utilidades
         {
             // certificadoSSL is a file path to a client certificate that is sent when the server
             // asks for one.
-            X509Certificate2 certificate = new X509Certificate2(ConfigurationManager.AppSettings["certificadoSSL"].ToString());
+            X509Certificate2 certificate = new X509Certificate2(ConfigurationManager.AppSettings["certificadoSSL"]);
             X509Certificate2Collection certificateCollection = new X509Certificate2Collection();
             certificateCollection.Add(certificate);
 

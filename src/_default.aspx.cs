@@ -214,7 +214,6 @@ public partial class _default : CommonPage
     {
         DataSet dsRegistroLogin = new DataSet();
         DataRow dr;
-        Datos oDatos = new Datos();
         String dominius = Request.ServerVariables["SERVER_NAME"];
 		DataTable		dtConfigGeneral = Classes.ConfigComun.getConfigGeneral(dominius);
 
@@ -304,7 +303,6 @@ public partial class _default : CommonPage
             {
                 myConnection.Open();
                 SqlCommand sqlCmd = new SqlCommand(strConsultaSQL, myConnection);
-                sqlCmd.CommandText = strConsultaSQL;
                 sqlCmd.CommandType = CommandType.Text;
                 sqlCmd.Parameters.AddWithValue("@usuario", codTraba ?? "");
 

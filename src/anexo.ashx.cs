@@ -16,7 +16,7 @@ System.Web.SessionState.IRequiresSessionState
         SqlConnection conexion;
 
         System.Data.DataSet objDS = new System.Data.DataSet();
-        string dominius = System.Web.HttpContext.Current.Request.Url.Host.ToString();
+        string dominius = System.Web.HttpContext.Current.Request.Url.Host;
 
         // Configuration is chosen per host name, so one deployment can serve several companies,
         // each with its own database, folders and credentials; only the first row is read.
@@ -117,16 +117,16 @@ System.Web.SessionState.IRequiresSessionState
                     // written to the response.
                     if (tipoAccesoFicheros != null && tipoAccesoFicheros.ToUpper().Equals("FTPS"))
                     {
-                        if (rutaFTPAnexos != null && !string.IsNullOrEmpty(rutaFTPAnexos.ToString()))
+                        if (rutaFTPAnexos != null && !string.IsNullOrEmpty(rutaFTPAnexos))
                         {
                             if (objDS.Tables["Anexos"].Rows[0][GetConverted(dominius, "Cód_ cliente")].ToString() == "")
                                 sFichero = "NOCLASIF/" + objDS.Tables["Anexos"].Rows[0]["Nombre archivo en disco"].ToString() + "." + objDS.Tables["Anexos"].Rows[0][GetConverted(dominius, "Extensión archivo")].ToString().ToLower();
                             else
                                 sFichero = objDS.Tables["Anexos"].Rows[0]["Ruta archivo"].ToString().Substring(objDS.Tables["Anexos"].Rows[0]["Ruta archivo"].ToString().LastIndexOf("\\")) + "\\" + objDS.Tables["Anexos"].Rows[0]["Nombre archivo en disco"].ToString() + "." + objDS.Tables["Anexos"].Rows[0][GetConverted(dominius, "Extensión archivo")].ToString().ToLower();
 
-                            Uri newUri = new Uri(rutaFTPAnexos.ToString() + "/" + sFichero);
+                            Uri newUri = new Uri(rutaFTPAnexos + "/" + sFichero);
                             MemoryStream ms = new MemoryStream();
-                            if (!Utilidades.DisplayFileFromServer(newUri, userFTP.ToString(), passFTP.ToString(), ref ms))
+                            if (!Utilidades.DisplayFileFromServer(newUri, userFTP, passFTP, ref ms))
                                 return;
 
                             // The whole file is buffered in memory and the cast to int limits it

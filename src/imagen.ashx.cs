@@ -7,7 +7,7 @@ using PortalWebTrabajadores.Classes;
 public class imagen : IHttpHandler {
 
     public void ProcessRequest(HttpContext context) {
-        string dominius = HttpContext.Current.Request.Url.Host.ToString();
+        string dominius = HttpContext.Current.Request.Url.Host;
         DataTable tabla = ConfigComun.getConfigGeneral(dominius);
         string empresaNavision = tabla.Rows[0]["empresaNavision"].ToString();
         string strConnectionString;

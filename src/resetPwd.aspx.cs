@@ -64,7 +64,6 @@ public class resetPwd : CommonPage
 
         SqlDataAdapter Ap;
         DataSet DS = new DataSet();
-        Datos D = new Datos();
         
         bool resultadoError = false;
         string errorMsg = "";
@@ -132,8 +131,6 @@ public class resetPwd : CommonPage
                 this.tbRespuesta1.MaxLength = 6;
 
                 this.lblErrorPregunta1.Text = "";
-
-              string empresaNavision = dtConfigGeneral.Rows[0]["empresaNavision"].ToString();
 
               DataTable dtrow = get_textoPregunta2(this.tbUserName.Text,dtConfigGeneral.Rows[0]["empresaNavision"].ToString(),host);
 
@@ -203,7 +200,6 @@ public class resetPwd : CommonPage
         string strConsultaSQL;
         DataSet DS = new DataSet();
         DataRow row;
-        Datos D = new Datos();
         bool resultadoError = false;
 
         string host = Request.ServerVariables["SERVER_NAME"];
@@ -267,8 +263,6 @@ public class resetPwd : CommonPage
                 this.lblErrorPregunta1.Text = Multiidioma.getTextoResetPwdIdioma(Multiidioma.ERRORES_USUARIO, UICulture)[NO_CLIENTE] + this.tbUserName.Text.ToUpper();
             }
 
-
-            string empresaNavision = dtConfigGeneral.Rows[0]["empresaNavision"].ToString();
 
             dtrow = get_textoPregunta2(this.tbUserName.Text, dtConfigGeneral.Rows[0]["empresaNavision"].ToString(), host);
 
@@ -393,8 +387,6 @@ public class resetPwd : CommonPage
     /// </summary>
     private int getPreguntaConfirmacion(out string pPregunta)
     {
-        Random azar = new Random(DateTime.Now.Millisecond);
-
         int result = FECHA_NACIMIENTO;
 
                 pPregunta = "<strong>" + Multiidioma.getTextoResetPwdIdioma(Multiidioma.PREGUNTAS_NIVEL_2, UICulture)[result] + "</strong>";
@@ -488,8 +480,6 @@ public class resetPwd : CommonPage
         SqlDataAdapter Ap;
         string strConsultaSQL;
         DataSet DS = new DataSet();
-        DataSet DSSesiones = new DataSet();
-        Datos D = new Datos();
 
         string host = Request.ServerVariables["SERVER_NAME"];
         DataTable dtConfigGeneral = ConfigComun.getConfigGeneral(host);

@@ -105,13 +105,13 @@ namespace PortalWebTrabajadores.Classes
             Regex _replaceOrdinal = new Regex("[º]", RegexOptions.Compiled);
             
 
-            Query2009 = _replaceA.Replace(Query2009, new String('a',1));
-            Query2009 = _replaceE.Replace(Query2009, new String('e', 1));
-            Query2009 = _replaceI.Replace(Query2009, new String('i', 1));
-            Query2009= _replaceO.Replace(Query2009, new String('o', 1));
-            Query2009 = _replaceU.Replace(Query2009, new String('u', 1));
-            Query2009 = _replaceEnie.Replace(Query2009, new String('n', 1));
-            Query2009=_replaceOrdinal.Replace(Query2009, new String('o', 1));
+            Query2009 = _replaceA.Replace(Query2009, "a");
+            Query2009 = _replaceE.Replace(Query2009, "e");
+            Query2009 = _replaceI.Replace(Query2009, "i");
+            Query2009= _replaceO.Replace(Query2009, "o");
+            Query2009 = _replaceU.Replace(Query2009, "u");
+            Query2009 = _replaceEnie.Replace(Query2009, "n");
+            Query2009=_replaceOrdinal.Replace(Query2009, "o");
             return Query2009;
 
         }
@@ -124,9 +124,6 @@ namespace PortalWebTrabajadores.Classes
         {
             
 
-            string ob =System.Configuration.ConfigurationManager.ConnectionStrings["BDPortal"].ConnectionString;
-
-            
             String sql = "INSERT INTO [Config General Portal](logotipo_obvanor,anexos,adjuntos,tipoAccesoFicheros,servidorFTPAnexos,servidorFTPAdjuntos,";
             // The two storage-type columns differ only by a space.
             sql += "ftpActivo,ftpUser,ftpPassword,smtpActivo,smtpServer,smtpPort,smtpAutentificar,smtpUser,smtpPassword,mailRemitente,netDomain,netPassword,Impersonation,nivelLog,registroDescargas,copyright,[Tipo almacenamiento form_ web],logotipoportal,smtpSSL,Es2015,[Tipo almacenamientoform_ web],PlantillasMail,Imagelogin,cloud,logErrores,";
@@ -139,7 +136,7 @@ namespace PortalWebTrabajadores.Classes
             try
             {
 
-                using (SqlConnection myConnection = new SqlConnection(ob))
+                using (SqlConnection myConnection = new SqlConnection(CS))
                 {
                     String dominius2 = dominius;
                     if (ConfigurationManager.AppSettings["dominio"] != null)
@@ -160,7 +157,7 @@ namespace PortalWebTrabajadores.Classes
                     // empresaNavision.
                     myCommand.Parameters.AddWithValue("@empresa", "[" + ConfigurationManager.AppSettings["empresaNavision"]);
                     // Stores the BDPortal connection string as the ERP connection for this row.
-                    myCommand.Parameters.AddWithValue("@conection", ob);
+                    myCommand.Parameters.AddWithValue("@conection", CS);
                     myCommand.Parameters.AddWithValue("@logotipo_obvanor", GetKey("logotipo_obvanor"));
                     myCommand.Parameters.AddWithValue("@anexos", GetKey("anexos"));
                     myCommand.Parameters.AddWithValue("@adjuntos", GetKey("adjuntos"));
