@@ -40,10 +40,10 @@ public class CommonMemberPage : CommonPage
             {
                 // Without lng, a signed-in user's stored setting replaces the session language on
                 // every request.
-                string sVirtualPath = Request.ServerVariables["SERVER_NAME"];
+                string dominius = Request.ServerVariables["SERVER_NAME"];
                 //si hay usuario en sesión se le pone la cultura UI en base a su configuración.
                 if (Session["usuario"] != null){ 
-                    Session["idioma"] = getUICultureAbreviation(Usuarios.getUICultureUserCfg(Session["usuario"].ToString(), Page.UICulture, sVirtualPath));
+                    Session["idioma"] = getUICultureAbreviation(Usuarios.getUICultureUserCfg(Session["usuario"].ToString(), Page.UICulture, dominius));
                 }
             }
 

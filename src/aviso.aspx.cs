@@ -18,9 +18,9 @@ public partial class MemberPages_aviso : CommonPage
     {
         try
         {
-            string sVirtualPath = Request.ServerVariables["SERVER_NAME"];
+            string dominius = Request.ServerVariables["SERVER_NAME"];
             lblEmpleado.Text = Session["nombre_trabajador"].ToString();
-            imgEmpleado.ImageUrl = "./MemberPages/" + Utilidades.FormatImagen(Session["trabajador"].ToString(), sVirtualPath);
+            imgEmpleado.ImageUrl = "./MemberPages/" + Utilidades.FormatImagen(Session["trabajador"].ToString(), dominius);
             // The dcc parameter must be present and pass Datos.esTextBoxCorrecto; otherwise the
             // page redirects.
             if (Request.QueryString["dcc"] == null || !Datos.esTextBoxCorrecto(Request.QueryString["dcc"]))

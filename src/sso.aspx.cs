@@ -15,10 +15,10 @@ public class sso : System.Web.UI.Page
 
 
         System.Collections.IEnumerator ieCookieCollection = System.Web.HttpContext.Current.Request.Cookies.GetEnumerator();
-        string sMsg = "";
+        string sCookies = "";
         while (ieCookieCollection.MoveNext())
         {
-            sMsg += "|" + ieCookieCollection.Current.ToString();
+            sCookies += "|" + ieCookieCollection.Current.ToString();
         }
 
         if (Request.QueryString["tmpr0"] == null)
@@ -35,7 +35,7 @@ public class sso : System.Web.UI.Page
         HttpCookie cookieAuth = System.Web.HttpContext.Current.Request.Cookies[".MentorAuth"];
 
 
-        if (sMsg.Contains(".MentorAuth") && cookieAuth != null)
+        if (sCookies.Contains(".MentorAuth") && cookieAuth != null)
         {
             try
             {
